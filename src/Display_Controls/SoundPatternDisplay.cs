@@ -170,6 +170,29 @@ namespace SmartStim.Display_Controls
 			}
 		}
 		/// <summary>
+		/// Recreates both offscreen images at the control's size (at least 1x1) and redraws the
+		/// cached pattern into the second one. The first resize comes from InitializeComponent,
+		/// before any image exists.
+		/// </summary>
+		private void SetDimensions()
+		{
+			int Width = Math.Max(this.Width, 1);
+			int Height = Math.Max(this.Height, 1);
+
+			if (gOffScreen != null) { gOffScreen.Dispose(); }
+			if (OffScreenImage != null) { OffScreenImage.Dispose(); }
+			if (gOffScreen2 != null) { gOffScreen2.Dispose(); }
+			if (OffScreenImage2 != null) { OffScreenImage2.Dispose(); }
+
+			OffScreenImage = new Bitmap(Width, Height);
+			gOffScreen = Graphics.FromImage(OffScreenImage);
+			OffScreenImage2 = new Bitmap(Width, Height);
+			gOffScreen2 = Graphics.FromImage(OffScreenImage2);
+			ControlRect = new Rectangle(0, 0, Width, Height);
+
+			DrawPatternAndGrid();
+		}
+		/// <summary>
 		/// Maps 0..100 percent to x = 1..Width-6, keeping the 2-pixel marker inside the border.
 		/// </summary>
 		private int GetIndicatorX()

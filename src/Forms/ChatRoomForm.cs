@@ -4,10 +4,10 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SmartStim.Client;
-using SmartStim.Client.Modules.UserManagerModule;
-using SmartStim.Client.Modules.ChatRoomsModule;
+using static SmartStim.Client.Modules.UserManagerModule;
+using static SmartStim.Client.Modules.ChatRoomsModule;
 using SmartStim.Client.Modules.UserToUserConnections;
-using SmartStim.Client.Modules.UserToUserConnections.SharedInternal;
+using static SmartStim.Client.Modules.UserToUserConnections.SharedInternal;
 
 namespace SmartStim.Forms
 {
@@ -236,6 +236,7 @@ namespace SmartStim.Forms
       this.MessagesTextBox.Size = new System.Drawing.Size(459, 300);
       this.MessagesTextBox.TabIndex = 16;
       this.MessagesTextBox.Text = "";
+      this.MessagesTextBox.TextChanged += new System.EventHandler(this.MessagesTextBox_TextChanged);
       // 
       // ChatRoomForm
       // 
@@ -426,14 +427,20 @@ namespace SmartStim.Forms
       }
     }
 
+    /// <summary>
+    /// Asks for the text and sends it to the selected user only.
+    /// </summary>
     private void PrivMsgMenuItem_Click(object sender, System.EventArgs e)
     {
+      if(UsersTreeView.SelectedNode == null) return;
+      QueryForm Q = new QueryForm();
+      if(Q.ShowDialog() == DialogResult.OK && Q.Input != "")
+        SendPrivateMessage(((ChatRoomUserInfo)UsersTreeView.SelectedNode.Tag).Name, Q.Input);
     }
 
-    private void SendPrivateMessage()
+    private void SendPrivateMessage(string ToUsername, string Text)
     {
-      m_client.ChatRooms.SendMessage(m_client.client, ((ChatRoomInfo)Tag).Name, new MessageInfo(MessageType.Public, ((ChatRoomInfo)Tag).ID, string.Empty, MyColor, textBox.Lines[0]));
-      textBox.Clear();
+      m_client.ChatRooms.SendPrivateMessage(m_client.client, ToUsername, ((ChatRoomInfo)Tag).Name, new MessageInfo(MessageType.Private, ((ChatRoomInfo)Tag).ID, string.Empty, MyColor, Text));
     }//SendPrivateMessage
     private void JoinStimSessionMenuItem_Click(object sender, System.EventArgs e)
     {
@@ -443,7 +450,7 @@ namespace SmartStim.Forms
       m_client.UserToUserConnection.m_InternalClients.AddClient(ConnectionType.Stim, cri.Name, "None");
     }//JoinStimSessionMenuItem_Click
     /// <summary>
-    /// Join is enabled only for someone other than the local user whose listed status is None.
+    /// Join is enabled only for someone other than the local user who is serving (StimServ).
     /// Every other case disables it. With nothing selected the menu keeps its previous state.
     /// </summary>
     private void UsersListContextMenu_Popup(object sender, System.EventArgs e)
@@ -451,7 +458,7 @@ namespace SmartStim.Forms
       if(UsersTreeView.SelectedNode == null) return;
       ChatRoomUserInfo cri = (ChatRoomUserInfo)UsersTreeView.SelectedNode.Tag;
       if(cri.Name != m_Parent.Username)
-        if(cri.Status == UserStatus.None)
+        if(cri.Status == UserStatus.StimServ)
         {
           JoinStimSessionMenuItem.Enabled = true;
           return;

@@ -5,27 +5,10 @@ using System.Resources;
 
 
 using SmartStim.Client;
-using SmartStim.Client.Modules.UserManagerModule;
-using SmartStim.Client.Lib;
-using SmartStim.Client.Modules.ParameterCounterModule;
-using SmartStim.UserInterface.SoundModule;
-using SmartStim.Client.Lib.StimulusModule;
-using SmartStim.Client.Modules.EventModule;
-using SmartStim.Client.Modules.ChatManagerModule;
-using SmartStim.Client.Modules.StimulusModule;
+using static SmartStim.Client.Modules.UserManagerModule;
 using SmartStim.Client.Modules.UserToUserConnections;
-using SmartStim.Client.Modules.UserToUserConnections.SharedInternal;
+using static SmartStim.Client.Modules.UserToUserConnections.SharedInternal;
 using SmartStim.Forms;
-using SmartStim.Forms.ModeSelectionForm;
-using SmartStim.Forms.NameRequestForm;
-using SmartStim.Forms.OpenSessionForm;
-using SmartStim.Forms.ServSearchForm;
-using SmartStim.Forms.SettingsForm;
-using SmartStim.Forms.SettingsForm.GenTrackSettings;
-using SmartStim.Forms.SettingsForm.MaxStimValsSettings;
-using SmartStim.Forms.SettingsForm.StartupSettings;
-using SmartStim.Forms.SettingsForm.TrackControlSettings;
-using SmartStim.Forms.WelcomeForm;
 using SmartStim.Signal_Generator;
 using SmartStim.Display_Controls;
 
@@ -679,14 +662,13 @@ namespace SmartStim.Forms
 					this.SetServStopServBTNSText("Serv");
 					break;
 				case ApplicationModes.User:
-					MainTabControl.SelectedIndex = MainTabControl.TabPages.IndexOf(RemoteControltabPage);
 					if (client.IsConnected)
 					{
 						client.UserToUserConnection.m_InternalServer.RefuteConnectionType(ConnectionType.Stim);
 					}
-					// This tab is selected before it is added in this case, so the selection only
-					// lands on it if the tab was already present.
+					// The tab is added before it is selected, so the selection lands on it.
 					MainTabControl.TabPages.Add(this.RemoteControltabPage);
+					MainTabControl.SelectedIndex = MainTabControl.TabPages.IndexOf(RemoteControltabPage);
 					c = Color.DarkOrchid;
 					d = Color.Fuchsia;
 					e = Color.Thistle;

@@ -251,8 +251,10 @@ namespace SmartStim.Forms
 		private void NewStimClientConnection_OnTrackEvent(StimConnection Sender, NetworkPacket Packet)
 		{
 			m_Session[0].FromPacket(Packet);
+			// Reloads the playlist on the form's thread, which loads the track into the generator.
+			BeginInvoke(new MethodInvoker(delegate { UpdatePlaylist(0); }));
 		}
-		private void NewStimClientConnection_OnTrackChangeEvent(StimConnection Sender,StimConnection.TrackComponent TC, int Channel, object TrackComponentValue)
+		private void NewStimClientConnection_OnTrackChangeEvent(StimConnection Sender,StimConnectionServer.TrackComponent TC, int Channel, object TrackComponentValue)
 		{
 			// the generator has two channels: 0 (left) and 1 (right)
 			if(Channel < 0 || Channel > 1)
@@ -262,92 +264,92 @@ namespace SmartStim.Forms
 			switch(TC)
 			{
 				#region BaseFrequency...
-				case StimConnection.TrackComponent.BaseFrequency:
+				case StimConnectionServer.TrackComponent.BaseFrequency:
 					SigGen.GeneratorInfo[Channel].Base_Pattern.Frequency = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.BaseFrequency_Pattern:
+				case StimConnectionServer.TrackComponent.BaseFrequency_Pattern:
 					SigGen.GeneratorInfo[Channel].Base_Pattern.UpdatePattern((double[])TrackComponentValue);
 					break;
-				case StimConnection.TrackComponent.BaseFrequency_Change:
+				case StimConnectionServer.TrackComponent.BaseFrequency_Change:
 					SigGen.GeneratorInfo[Channel].Base_Pattern.Frequency_Change = (double)TrackComponentValue;
 					break;
 				#endregion
 				#region Tens
-				case StimConnection.TrackComponent.TOn:
+				case StimConnectionServer.TrackComponent.TOn:
 					SigGen.GeneratorInfo[Channel].TState.TOn = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.TOff:
+				case StimConnectionServer.TrackComponent.TOff:
 					SigGen.GeneratorInfo[Channel].TState.TOff = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.TAtt:
+				case StimConnectionServer.TrackComponent.TAtt:
 					SigGen.GeneratorInfo[Channel].TState.TAtt = (double)TrackComponentValue;
 					break;
 				#endregion
 				#region Volume
-				case StimConnection.TrackComponent.Volume:
+				case StimConnectionServer.TrackComponent.Volume:
 					SigGen.GeneratorInfo[Channel].Volume = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.Volume_Change:
+				case StimConnectionServer.TrackComponent.Volume_Change:
 					SigGen.GeneratorInfo[Channel].Volume_Change = (double)TrackComponentValue;
 					break;
 				#endregion
 				#region BaseFrequencyModulation...
-				case StimConnection.TrackComponent.BaseFrequencyModulation_Active:
+				case StimConnectionServer.TrackComponent.BaseFrequencyModulation_Active:
 					SigGen.GeneratorInfo[Channel].Frequency_Modulation_Active = (bool)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.BaseFrequencyModulation_ModulationDepth:
+				case StimConnectionServer.TrackComponent.BaseFrequencyModulation_ModulationDepth:
 					SigGen.GeneratorInfo[Channel].Frequency_Modulation.Depth = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.BaseFrequencyModulation_ModulationDepth_Change:
+				case StimConnectionServer.TrackComponent.BaseFrequencyModulation_ModulationDepth_Change:
 					SigGen.GeneratorInfo[Channel].Frequency_Modulation.Depth_Change = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.BaseFrequencyModulation_ModulationFrequency:
+				case StimConnectionServer.TrackComponent.BaseFrequencyModulation_ModulationFrequency:
 					SigGen.GeneratorInfo[Channel].Frequency_Modulation.Frequency = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.BaseFrequencyModulation_ModulationFrequency_Change:
+				case StimConnectionServer.TrackComponent.BaseFrequencyModulation_ModulationFrequency_Change:
 					SigGen.GeneratorInfo[Channel].Frequency_Modulation.Frequency_Change = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.BaseFrequencyModulation_Pattern:
+				case StimConnectionServer.TrackComponent.BaseFrequencyModulation_Pattern:
 					SigGen.GeneratorInfo[Channel].Frequency_Modulation.UpdatePattern((double[])TrackComponentValue);
 					break;
 				#endregion
 				#region PrimaryAmplitudeModulation...
-				case StimConnection.TrackComponent.PrimaryAmplitudeModulation_Active:
+				case StimConnectionServer.TrackComponent.PrimaryAmplitudeModulation_Active:
 					SigGen.GeneratorInfo[Channel].Primary_Amplitude_Active = (bool)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.PrimaryAmplitudeModulation_ModulationDepth:
+				case StimConnectionServer.TrackComponent.PrimaryAmplitudeModulation_ModulationDepth:
 					SigGen.GeneratorInfo[Channel].Primary_Amplitude.Depth = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.PrimaryAmplitudeModulation_ModulationDepth_Change:
+				case StimConnectionServer.TrackComponent.PrimaryAmplitudeModulation_ModulationDepth_Change:
 					SigGen.GeneratorInfo[Channel].Primary_Amplitude.Depth_Change = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.PrimaryAmplitudeModulation_ModulationFrequency:
+				case StimConnectionServer.TrackComponent.PrimaryAmplitudeModulation_ModulationFrequency:
 					SigGen.GeneratorInfo[Channel].Primary_Amplitude.Frequency = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.PrimaryAmplitudeModulation_ModulationFrequency_Change:
+				case StimConnectionServer.TrackComponent.PrimaryAmplitudeModulation_ModulationFrequency_Change:
 					SigGen.GeneratorInfo[Channel].Primary_Amplitude.Frequency_Change = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.PrimaryAmplitudeModulation_Pattern:
+				case StimConnectionServer.TrackComponent.PrimaryAmplitudeModulation_Pattern:
 					SigGen.GeneratorInfo[Channel].Primary_Amplitude.UpdatePattern((double[])TrackComponentValue);
 					break;
 				#endregion
 				#region SecondaryAmplitudeModulation...
-				case StimConnection.TrackComponent.SecondaryAmplitudeModulation_Active:
+				case StimConnectionServer.TrackComponent.SecondaryAmplitudeModulation_Active:
 					SigGen.GeneratorInfo[Channel].Secondary_Amplitude_Active = (bool)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.SecondaryAmplitudeModulation_ModulationDepth:
+				case StimConnectionServer.TrackComponent.SecondaryAmplitudeModulation_ModulationDepth:
 					SigGen.GeneratorInfo[Channel].Secondary_Amplitude.Depth = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.SecondaryAmplitudeModulation_ModulationDepth_Change:
+				case StimConnectionServer.TrackComponent.SecondaryAmplitudeModulation_ModulationDepth_Change:
 					SigGen.GeneratorInfo[Channel].Secondary_Amplitude.Depth_Change = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.SecondaryAmplitudeModulation_ModulationFrequency:
+				case StimConnectionServer.TrackComponent.SecondaryAmplitudeModulation_ModulationFrequency:
 					SigGen.GeneratorInfo[Channel].Secondary_Amplitude.Frequency = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.SecondaryAmplitudeModulation_ModulationFrequency_Change:
+				case StimConnectionServer.TrackComponent.SecondaryAmplitudeModulation_ModulationFrequency_Change:
 					SigGen.GeneratorInfo[Channel].Secondary_Amplitude.Frequency_Change = (double)TrackComponentValue;
 					break;
-				case StimConnection.TrackComponent.SecondaryAmplitudeModulation_Pattern:
+				case StimConnectionServer.TrackComponent.SecondaryAmplitudeModulation_Pattern:
 					SigGen.GeneratorInfo[Channel].Secondary_Amplitude.UpdatePattern((double[])TrackComponentValue);
 					break;
 					#endregion
@@ -442,7 +444,6 @@ namespace SmartStim.Forms
 		private delegate void AnotherUserActionDelegate(string RoomName,string UserName,UserManagerModule.UserStatus US);
 		private delegate void ChatRooms_OnAnotherUserChangedStatusEventDelegate(ChatRoomsModule sender, string RoomName, string UserName, UserManagerModule.UserStatus US);
 		private delegate void CreateChatRoomFormDelegate(ChatRoomsModule.ChatRoomInfo CRI);
-		private delegate void Message_SafeDelegate(ChatRoomsModule.MessageInfo MI);
 		private delegate void NetworkTreeViewAction_SafeDelegate();
 		private delegate void ChatRoomAction_SafeDelegate(ChatRoomsModule.ChatRoomInfo CRI);
 		private delegate void CloseAllChatroomForms_Delegate();

@@ -2946,9 +2946,8 @@ namespace SmartStim.Forms
 			this.RC_MAXVOL_KC.Size = new System.Drawing.Size(176, 176);
 			this.RC_MAXVOL_KC.SmallChange = 1;
 			this.RC_MAXVOL_KC.TabIndex = 5;
-			// The maximum-volume knob starts at 10, but the label next to it reads "100%". The
-			// label only matches the knob once some code updates it.
-			this.RC_MAXVOL_KC.Value = 10;
+			// The maximum-volume knob starts at 100, as the label next to it reads "100%".
+			this.RC_MAXVOL_KC.Value = 100;
 			this.RC_MAXVOL_KC.ValueChanged += new SmartStim.Display_Controls.ValueChangedEventHandler(this.RC_MAXVOL_KC_ValueChanged);
 			// StartStopBTN3
 			this.StartStopBTN3.BackColor = System.Drawing.Color.Transparent;

@@ -2,13 +2,11 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
 
-using SmartStim.Network;
 using SmartStim.Signal_Generator;
 using SmartStim.Client;
 
 namespace SmartStim.Forms
 {
-	using SmartStim.Server;
 
 	/// <summary>
 	/// Summary description for MainForm.

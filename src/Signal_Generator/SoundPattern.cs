@@ -261,6 +261,19 @@ namespace SmartStim.Signal_Generator
 			m_SoundPattern[m_SoundPattern.Length-1] = 0.0;
 		}
 
+		// Follows a sine scaled by 1/sin(Sine_Part*90°) and clipped at ±1, so Sine_Part of the period is sine-shaped and the rest is held at full amplitude (1 gives a sine, toward 0 a square).
+		public void SetAsSineSquare(double Sine_Part)
+		{
+			double Scale = Math.Sin(Sine_Part * Math.PI / 2);
+			for(int i_Channel=0;i_Channel<m_SoundPattern.Length;i_Channel++)
+			{
+				double Value = Math.Sin( (2 * Math.PI) * (i_Channel/(double)(m_SoundPattern.Length))) / Scale;
+				if (Value > 1) Value = 1;
+				if (Value < -1) Value = -1;
+				m_SoundPattern[i_Channel] = Value;
+			}
+		}
+
 		public void SetAsBiPolar()
 		{
 			for(int i_Channel=0; i_Channel< m_SoundPattern.Length; i_Channel++)
@@ -302,8 +315,11 @@ namespace SmartStim.Signal_Generator
 			// How many steps need to be taken to get a sound lenght of 1 second... 
 			double increment		= m_SoundPattern.Length / (SamplesPerSecond / Current_Frequency);
 			// What is the index that needs to be sent to the buffer...
-			ushort ret_step_at_index	= 
-				(ushort) Math.Round( Math.Round(m_LastStep + increment) % m_SoundPattern.Length );
+			double index = Math.Round(m_LastStep + increment) % m_SoundPattern.Length;
+			// A negative frequency steps backwards and leaves a negative remainder, which is moved
+			// back into 0…Length-1.
+			if (index < 0) { index += m_SoundPattern.Length; }
+			ushort ret_step_at_index	= (ushort) index;
 
 			m_LastStep += increment;
 	

@@ -3,7 +3,7 @@ using System;
 using Microsoft.DirectX;
 using Microsoft.DirectX.DirectPlay;
 using System.Drawing;
-using SmartStim.Client.Common.SmartStimShared;
+using static SmartStim.Client.Common.SmartStimShared;
 
 namespace SmartStim.Client.Modules
 {

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.DirectX;
 using Microsoft.DirectX.DirectPlay;
-using SmartStim.Client.Common.SmartStimShared;
+using static SmartStim.Client.Common.SmartStimShared;
 
 namespace SmartStim.Client.Modules
 {

@@ -30,6 +30,15 @@ namespace SmartStim.Client.Modules.UserToUserConnections {
 			}
 		}
 
+		/// <summary>
+		/// This user's name, which a connection sends when it asks to be approved.
+		/// </summary>
+		public string Username {
+			get {
+				return m_Parent.Username;
+			}
+		}
+
 		protected int CID {
 			get {
 				return m_CID++;

@@ -4,6 +4,8 @@ using Microsoft.DirectX.DirectPlay;
 using System.Windows.Forms;
 
 namespace SmartStim.Client.Modules.UserToUserConnections {
+	using Client = Microsoft.DirectX.DirectPlay.Client;
+
 	/// <summary>
 	/// Summary description for UserToUserConnectionModule.
 	/// </summary>
@@ -42,6 +44,10 @@ namespace SmartStim.Client.Modules.UserToUserConnections {
 		}
 		protected virtual void OnUserInfo(UserToUserConnectionModule Sender, string FromUsername, string Fromip, int ConnectionID, string Password) {
 			if(OnUserInfoEvent != null) OnUserInfoEvent(Sender, FromUsername, Fromip, ConnectionID, Password);
+		}
+
+		public string Username {
+			get { return m_Parent.Username; }
 		}
 
 		public UserToUserConnectionModule(SmrtstmClnt Parent) {
