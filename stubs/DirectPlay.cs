@@ -341,6 +341,7 @@ namespace Microsoft.DirectX.DirectPlay
 	public class Client : IDisposable
 	{
 		const int ConnectTimeout = 10000;
+		readonly object sync = new object();
 		volatile Link link;
 		volatile bool started, disposed;
 
@@ -370,7 +371,7 @@ namespace Microsoft.DirectX.DirectPlay
 		/// <summary>Closes the connection without raising SessionTerminated.</summary>
 		public void Dispose()
 		{
-			disposed = true;
+			lock (sync) disposed = true;
 			link?.Close();
 		}
 
@@ -378,17 +379,26 @@ namespace Microsoft.DirectX.DirectPlay
 		{
 			ResultCode result;
 			Socket socket = Open(hostName, port, out result);
-			if (socket != null && disposed)
+			Link l = null;
+			if (socket != null)
 			{
-				socket.Close();
-				socket = null;
-				result = ResultCode.UserCancel;
+				lock (sync)
+				{
+					try
+					{
+						if (disposed) result = ResultCode.UserCancel;
+						else link = l = new Link(socket);
+					}
+					catch (Exception)
+					{
+						result = ResultCode.NoConnection;	// the connection broke at once
+					}
+				}
+				if (l == null) socket.Close();
 			}
-			if (socket != null) link = new Link(socket);
 			Link.Raise(() => ConnectComplete?.Invoke(this, new ConnectCompleteEventArgs(new ConnectCompleteMessage(result))));
-			if (socket == null) return;
+			if (l == null) return;
 
-			Link l = link;
 			byte tag;
 			NetworkPacket packet;
 			NetworkPacket terminateData = new NetworkPacket();
@@ -422,9 +432,10 @@ namespace Microsoft.DirectX.DirectPlay
 			}
 			foreach (IPAddress a in addresses.OrderBy(a => a.AddressFamily == AddressFamily.InterNetwork ? 0 : 1))
 			{
-				Socket s = new Socket(a.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+				Socket s = null;
 				try
 				{
+					s = new Socket(a.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 					IAsyncResult ar = s.BeginConnect(a, port, null, null);
 					if (ar.AsyncWaitHandle.WaitOne(ConnectTimeout))
 					{
@@ -437,7 +448,7 @@ namespace Microsoft.DirectX.DirectPlay
 				catch (Exception)
 				{
 				}
-				s.Close();
+				s?.Close();
 			}
 			return null;
 		}

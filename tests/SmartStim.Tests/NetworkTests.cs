@@ -8,6 +8,7 @@ using System.Threading;
 using SmartStim.Client;
 using SmartStim.Client.Common;
 using SmartStim.Client.Modules;
+using SmartStim.Client.Modules.UserToUserConnections;
 using SmartStimServer;
 using Xunit;
 
@@ -317,6 +318,43 @@ namespace SmartStim.Tests
 
 			bob.UserManager.SetUserStatus(UserManagerModule.UserStatus.StimServ);
 			annEvents.WaitFor("status lounge bob StimServ");
+		}
+		#endregion
+
+		#region user to user connections
+		static string Request(SmrtstmClnt from, string to)
+		{
+			string answer = null;
+			ManualResetEvent done = new ManualResetEvent(false);
+			from.UserToUserConnection.OnRequestDeniedEvent += (s, user, result, id) => { answer = "denied " + user + " " + result + " " + id; done.Set(); };
+			from.UserToUserConnection.OnUserInfoEvent += (s, user, ip, id, password) => { answer = "info " + user + " " + ip + " " + id + " " + password; done.Set(); };
+			from.UserToUserConnection.RequestUserInfo(to, 7, SharedInternal.ConnectionType.Stim, "None");
+			Assert.True(done.WaitOne(Wait), "no answer to the request");
+			return answer;
+		}
+
+		[Fact]
+		public void RequestForAUserWhoIsNotLoggedInIsDenied()
+		{
+			var (ann, _) = Registered("ann");
+			Assert.Equal("denied ghost Denied_Invalid_Username 7", Request(ann, "ghost"));
+		}
+
+		[Fact]
+		public void RequestToAUserWhoIsNotServingIsDeniedByThatUser()
+		{
+			var (bob, _) = Registered("bob");
+			var (ann, _) = Registered("ann");
+			Assert.Equal("denied bob Denied_Server_Is_Closed 7", Request(ann, "bob"));
+		}
+
+		[Fact]
+		public void RequestToAServingUserBringsItsAddressAndPassword()
+		{
+			var (bob, _) = Registered("bob");
+			bob.UserToUserConnection.m_InternalServer.ApproveConnectionType(SharedInternal.ConnectionType.Stim);
+			var (ann, _) = Registered("ann");
+			Assert.Equal("info bob 127.0.0.1 7 " + bob.UserToUserConnection.m_InternalServer.ServerPassword, Request(ann, "bob"));
 		}
 		#endregion
 	}
