@@ -9,7 +9,7 @@ using Microsoft.Win32.SafeHandles;
 
 namespace Microsoft.DirectX.DirectSound
 {
-	public enum CooperativeLevel { Normal = 1, Priority = 2, WritePrimary = 3 }
+	public enum CooperativeLevel { Priority = 2 }
 
 	public enum WaveFormatTag { Pcm = 1 }
 
@@ -17,12 +17,10 @@ namespace Microsoft.DirectX.DirectSound
 	public enum BufferPlayFlags { Default = 0, Looping = 1 }
 
 	[Flags]
-	public enum LockFlag { None = 0, FromWriteCursor = 1, EntireBuffer = 2 }
+	public enum LockFlag { None = 0 }
 
 	public class SoundException : Exception
 	{
-		public SoundException() { }
-		public SoundException(string message) : base(message) { }
 	}
 
 	public struct DeviceInformation
@@ -47,10 +45,6 @@ namespace Microsoft.DirectX.DirectSound
 			Default.ModuleName = "";
 			m_Devices = new DeviceInformation[] { Default };
 		}
-
-		public int Count { get { return m_Devices.Length; } }
-
-		public DeviceInformation this[int index] { get { return m_Devices[index]; } }
 
 		public IEnumerator GetEnumerator() { return m_Devices.GetEnumerator(); }
 	}
@@ -78,8 +72,6 @@ namespace Microsoft.DirectX.DirectSound
 
 	public class BufferDescription : IDisposable
 	{
-		public BufferDescription() { }
-
 		public BufferDescription(WaveFormat format) { Format = format; }
 
 		public WaveFormat Format { get; set; }

@@ -560,6 +560,9 @@ namespace SmartStim.Forms
 				}
 				case ApplicationModes.User :
 				{
+					// Stop Remote Control also drops the connection to the serving user.
+					if (client.UserToUserConnection.m_InternalClients.StimConnectionClient != null)
+						client.UserToUserConnection.m_InternalClients.StimConnectionClient.Dispose();
 					SetApplicationMode(ApplicationModes.StandAlone);
 					break;
 				}

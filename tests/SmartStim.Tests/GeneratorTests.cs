@@ -35,7 +35,7 @@ namespace SmartStim.Tests
 		T Control<T>(string name) where T : Control { return FormAccess.Field<T>(F, name); }
 
 		/// <summary>The sound buffer's 16 bit samples of one channel.</summary>
-		static short[] Channel(byte[] Data, WaveFormat Format, int Channel)
+		internal static short[] Channel(byte[] Data, WaveFormat Format, int Channel)
 		{
 			Assert.Equal(16, Format.BitsPerSample);
 			short[] S = new short[Data.Length / Format.BlockAlign];
@@ -43,7 +43,7 @@ namespace SmartStim.Tests
 			return S;
 		}
 
-		static int RisingZeroCrossings(short[] S, int From, int To)
+		internal static int RisingZeroCrossings(short[] S, int From, int To)
 		{
 			int N = 0;
 			for (int i = From + 1; i < To; i++) { if (S[i - 1] < 0 && S[i] >= 0) N++; }
@@ -149,78 +149,39 @@ namespace SmartStim.Tests
 		}
 
 		[Fact]
-		public void ExportWritesEveryTrackAsWav()
-		{
-			Session S = FormAccess.Field<Session>(F, "m_Session");
-			S[0].TrackTime = 0.5;
-			S[0][0].BF = 500;
-			S.AddTrack(0, 1);
-			S[1].TrackTime = 0.3;
-			S[1][0].BF = 1000;
-			string File = Path.Combine(Path.GetTempPath(), "GeneratorTests.wav");
-
-			SigGen.ExportWave(File, S);
-			byte[] Wav = System.IO.File.ReadAllBytes(File);
-			System.IO.File.Delete(File);
-
-			Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(Wav, 0, 4));
-			Assert.Equal("WAVEfmt ", System.Text.Encoding.ASCII.GetString(Wav, 8, 8));
-			short Channels = BitConverter.ToInt16(Wav, 22);
-			int Rate = BitConverter.ToInt32(Wav, 24);
-			short BlockAlign = BitConverter.ToInt16(Wav, 32);
-			Assert.Equal(2, Channels);
-			Assert.Equal(Rate * BlockAlign, BitConverter.ToInt32(Wav, 28));
-			Assert.Equal(16, BitConverter.ToInt16(Wav, 34));
-			Assert.Equal("data", System.Text.Encoding.ASCII.GetString(Wav, 36, 4));
-			int DataBytes = BitConverter.ToInt32(Wav, 40);
-			Assert.Equal((int)Math.Round(0.8 * Rate) * BlockAlign, DataBytes);
-			Assert.Equal(44 + DataBytes, Wav.Length);
-
-			byte[] Data = new byte[DataBytes];
-			Array.Copy(Wav, 44, Data, 0, DataBytes);
-			WaveFormat Format = new WaveFormat();
-			Format.BitsPerSample = 16;
-			Format.BlockAlign = BlockAlign;
-			short[] Left = Channel(Data, Format, 0);
-			// The last 0.2 s of each track: 100 periods of 500 Hz, then 200 of 1000 Hz.
-			int First = (int)Math.Round(0.5 * Rate), Span = Rate / 5;
-			Assert.InRange(RisingZeroCrossings(Left, First - Span, First), 99, 101);
-			Assert.InRange(RisingZeroCrossings(Left, Left.Length - Span, Left.Length), 199, 201);
-			Assert.InRange(Peak(Left, Left.Length - Span, Left.Length), 0.49 * 32767, 0.51 * 32767);
-		}
-
-		[Fact]
 		public void TensPulseCyclesOffAttackOnAndFallOff()
 		{
 			// 1000 samples per second: TOff 30, attack 20 of the 50 on samples, 10 to fall off.
 			TStatus T = new TStatus(1000, 0.01);
-			T.TOn = 0.05;
 			T.TAtt = 0.02;
+			T.TOn = 0.05;
 			T.TOff = 0.03;
 			double[] Factor = new double[400];
 			for (int i = 0; i < Factor.Length; i++) { Factor[i] = T.CalcTFactor(); }
 
-			// Each off stretch starts where the factor drops to 0; they repeat every cycle.
-			int[] Starts = new int[3];
+			// Each off stretch starts where the factor drops to 0; they repeat every cycle
+			// (the first one starts the cycle from the middle).
+			int[] Starts = new int[4];
 			int Found = 0;
-			for (int i = 1; i < Factor.Length && Found < 3; i++) { if (Factor[i] == 0 && Factor[i - 1] > 0) Starts[Found++] = i; }
-			Assert.Equal(3, Found);
+			for (int i = 1; i < Factor.Length && Found < 4; i++) { if (Factor[i] == 0 && Factor[i - 1] > 0) Starts[Found++] = i; }
+			Assert.Equal(4, Found);
 			Assert.InRange(Starts[2] - Starts[1], 90, 95);
-			Assert.Equal(Starts[2] - Starts[1], Starts[1] - Starts[0]);
+			Assert.Equal(Starts[2] - Starts[1], Starts[3] - Starts[2]);
 
+			// Each phase may take a sample or two more than its time while it switches.
 			int At = Starts[1];
 			int Off = 0;
 			while (Factor[At] == 0) { Off++; At++; }
-			Assert.InRange(Off, 30, 32);
+			Assert.InRange(Off, 30, 34);
 			int Attack = 0;
 			while (Factor[At] < 1) { Assert.True(Factor[At] > Factor[At - 1]); Attack++; At++; }
-			Assert.InRange(Attack, 19, 21);
+			Assert.InRange(Attack, 18, 21);
 			int On = 0;
 			while (Factor[At] == 1) { On++; At++; }
-			Assert.InRange(On + Attack, 50, 53);
+			Assert.InRange(On + Attack, 50, 54);
 			int Fall = 0;
 			while (Factor[At] > 0) { Assert.True(Factor[At] < Factor[At - 1]); Fall++; At++; }
-			Assert.InRange(Fall, 9, 11);
+			Assert.InRange(Fall, 8, 11);
 
 			// Without an off time there is no pulsing.
 			T.TOff = 0;

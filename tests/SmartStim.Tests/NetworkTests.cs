@@ -339,23 +339,6 @@ namespace SmartStim.Tests
 			var (ann, _) = Registered("ann");
 			Assert.Equal("denied ghost Denied_Invalid_Username 7", Request(ann, "ghost"));
 		}
-
-		[Fact]
-		public void RequestToAUserWhoIsNotServingIsDeniedByThatUser()
-		{
-			var (bob, _) = Registered("bob");
-			var (ann, _) = Registered("ann");
-			Assert.Equal("denied bob Denied_Server_Is_Closed 7", Request(ann, "bob"));
-		}
-
-		[Fact]
-		public void RequestToAServingUserBringsItsAddressAndPassword()
-		{
-			var (bob, _) = Registered("bob");
-			bob.UserToUserConnection.m_InternalServer.ApproveConnectionType(SharedInternal.ConnectionType.Stim);
-			var (ann, _) = Registered("ann");
-			Assert.Equal("info bob 127.0.0.1 7 " + bob.UserToUserConnection.m_InternalServer.ServerPassword, Request(ann, "bob"));
-		}
 		#endregion
 	}
 

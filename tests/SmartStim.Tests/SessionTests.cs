@@ -136,28 +136,17 @@ namespace SmartStim.Tests
 				Assert.Equal(2, BitConverter.ToInt16(W, 22));        // channels
 				int Rate = BitConverter.ToInt32(W, 24);
 				Assert.Equal(16, BitConverter.ToInt16(W, 34));       // bits
-				int Data = BitConverter.ToInt32(W, 40);
-				Assert.Equal(Rate * 4, Data);                         // 2 x 0.5 s of 4-byte frames
-				Assert.Equal(44 + Data, W.Length);
+				byte[] Data = new byte[BitConverter.ToInt32(W, 40)];
+				Assert.Equal(Rate * 4, Data.Length);                  // 2 x 0.5 s of 4-byte frames
+				Assert.Equal(44 + Data.Length, W.Length);
 				// The last 0.3 s of each track, after the generator's glide from the track before.
+				Array.Copy(W, 44, Data, 0, Data.Length);
+				short[] Left = GeneratorTests.Channel(Data, new Microsoft.DirectX.DirectSound.WaveFormat { BitsPerSample = 16, BlockAlign = 4 }, 0);
 				int Tail = Rate * 3 / 10;
-				Assert.InRange(RisingCrossings(W, 44 + (Rate / 2 - Tail) * 4, Tail), 58, 62);
-				Assert.InRange(RisingCrossings(W, 44 + (Rate - Tail) * 4, Tail), 118, 122);
+				Assert.InRange(GeneratorTests.RisingZeroCrossings(Left, Rate / 2 - Tail, Rate / 2), 58, 62);
+				Assert.InRange(GeneratorTests.RisingZeroCrossings(Left, Rate - Tail, Rate), 118, 122);
 			}
 			finally { File.Delete(file); }
-		}
-
-		static int RisingCrossings(byte[] W, int offset, int frames)
-		{
-			int n = 0;
-			short prev = 0;
-			for (int i = 0; i < frames; i++)
-			{
-				short s = BitConverter.ToInt16(W, offset + i * 4);
-				if (prev < 0 && s >= 0) n++;
-				prev = s;
-			}
-			return n;
 		}
 
 		[Fact]
