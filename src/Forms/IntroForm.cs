@@ -15,6 +15,15 @@ namespace SmartStim.Forms
 		public IntroForm()
 		{
 			InitializeComponent();
+			// The moment is counted from when the message loop first runs, after the main window
+			// is built.
+			Application.Idle += new System.EventHandler(this.Application_Idle);
+		}
+
+		private void Application_Idle(object sender, System.EventArgs e)
+		{
+			Application.Idle -= new System.EventHandler(this.Application_Idle);
+			CloseTimer.Enabled = true;
 		}
 
 		private void InitializeComponent()
@@ -34,7 +43,6 @@ namespace SmartStim.Forms
 			// 
 			this.CloseTimer.Interval = 2000;
 			this.CloseTimer.Tick += new System.EventHandler(this.CloseTimer_Tick);
-			this.CloseTimer.Enabled = true;
 			// 
 			// IntroForm
 			// 

@@ -24,7 +24,7 @@ namespace SmartStimServer
 		{
 			public int Id;
 			public string User;	// null until logged in
-			public UserStatus Status = UserStatus.None;
+			public UserStatus Status = UserStatus.Chatting;
 		}
 
 		class Room

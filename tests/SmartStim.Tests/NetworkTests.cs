@@ -221,9 +221,9 @@ namespace SmartStim.Tests
 			Enter(ann, annEvents, "lounge");
 			Enter(bob, bobEvents, "lounge");
 
-			bobEvents.WaitFor("user entered lounge ann None");
-			bobEvents.WaitFor("user entered lounge bob None");
-			annEvents.WaitFor("user entered lounge bob None");
+			bobEvents.WaitFor("user entered lounge ann Chatting");
+			bobEvents.WaitFor("user entered lounge bob Chatting");
+			annEvents.WaitFor("user entered lounge bob Chatting");
 		}
 
 		[Fact]

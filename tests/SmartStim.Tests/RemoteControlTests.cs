@@ -22,8 +22,14 @@ namespace SmartStim.Tests
 		readonly ChatServer Server = new ChatServer();
 		MainForm A, B;
 
+		// A login keeps the user's name and password in the registry; the test puts back what was there.
+		readonly Microsoft.Win32.RegistryKey Key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\SmartStim\Client");
+		readonly object KeptUsername, KeptPassword;
+
 		public RemoteControlTests()
 		{
+			KeptUsername = Key.GetValue("Username");
+			KeptPassword = Key.GetValue("Password");
 			Server.Start(SmartStimShared.DefaultPort);
 			try
 			{
@@ -51,6 +57,8 @@ namespace SmartStim.Tests
 			}
 			FormAccess.Pump(50);
 			Server.Stop();
+			if (KeptUsername == null) Key.DeleteValue("Username", false); else Key.SetValue("Username", KeptUsername);
+			if (KeptPassword == null) Key.DeleteValue("Password", false); else Key.SetValue("Password", KeptPassword);
 		}
 
 		static SmrtstmClnt Client(MainForm F) { return FormAccess.Field<SmrtstmClnt>(F, "client"); }

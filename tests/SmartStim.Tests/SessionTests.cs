@@ -153,6 +153,8 @@ namespace SmartStim.Tests
 		public void SetupWithAnotherSampleRateRebuildsTheGenerator()
 		{
 			SignalGenerator Before = SigGen;
+			Microsoft.Win32.RegistryKey Key = FormAccess.Field<Microsoft.Win32.RegistryKey>(F, "m_Key");
+			object Kept = Key.GetValue("SampleRate");
 			FormAccess.WhenShown<ConfigurationForm>(c =>
 			{
 				FormAccess.Field<ComboBox>(c, "SampleRateComboBox").SelectedItem = 22050;
@@ -164,7 +166,7 @@ namespace SmartStim.Tests
 				Assert.NotSame(Before, SigGen);
 				Assert.Equal(22050, FormAccess.Field<WaveData>(SigGen, "m_WD").SamplesPerSecond);
 			}
-			finally { FormAccess.Field<Microsoft.Win32.RegistryKey>(F, "m_Key").DeleteValue("SampleRate", false); }
+			finally { if (Kept == null) Key.DeleteValue("SampleRate", false); else Key.SetValue("SampleRate", Kept); }
 		}
 	}
 
