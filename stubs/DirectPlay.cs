@@ -158,17 +158,9 @@ namespace Microsoft.DirectX.DirectPlay
 				case int i: writer.Write(i); break;
 				case bool b: writer.Write(b); break;
 				case double d: writer.Write(d); break;
-				case float f: writer.Write(f); break;
-				case long l: writer.Write(l); break;
-				case short s: writer.Write(s); break;
-				case byte b: writer.Write(b); break;
 				case string s:
 					writer.Write(s.Length);
 					foreach (char c in s) writer.Write((ushort)c);
-					break;
-				case byte[] a:
-					writer.Write(a.Length);
-					writer.Write(a);
 					break;
 				case double[] a:
 					writer.Write(a.Length);
@@ -187,12 +179,7 @@ namespace Microsoft.DirectX.DirectPlay
 				if (type == typeof(int)) return reader.ReadInt32();
 				if (type == typeof(bool)) return reader.ReadBoolean();
 				if (type == typeof(double)) return reader.ReadDouble();
-				if (type == typeof(float)) return reader.ReadSingle();
-				if (type == typeof(long)) return reader.ReadInt64();
-				if (type == typeof(short)) return reader.ReadInt16();
-				if (type == typeof(byte)) return reader.ReadByte();
 				if (type == typeof(string)) return ReadString();
-				if (type == typeof(byte[])) return reader.ReadBytes(ReadCount(1));
 				if (type == typeof(double[]))
 				{
 					double[] a = new double[ReadCount(8)];
