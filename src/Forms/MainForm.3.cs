@@ -123,6 +123,8 @@ namespace SmartStim.Forms
 				{
 					if(PlayListBox.SelectedIndex == PlayListBox.Items.Count - 1)
 					{
+						if (PlayListBox.SelectedIndex == 0)
+							PlayListBox_SelectedIndexChanged(PlayListBox, EventArgs.Empty);
 						PlayListBox.SelectedIndex = 0;
 					}
 					else

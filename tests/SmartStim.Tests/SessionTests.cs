@@ -85,6 +85,11 @@ namespace SmartStim.Tests
 			SigGen.TrackTime = 0.05;
 			FormAccess.Call(F, "UpdateTrackTime");
 			Assert.Equal(1, PlayList.SelectedIndex);
+			// A playlist of one track starts that track over, through the display timer.
+			FormAccess.Click(F, "RemoveTrackBTN_Click");
+			SigGen.TrackTime = 0.05;
+			FormAccess.Click(F, "DisplayUpdateTimer_Tick");
+			Assert.Equal(CurrentSession[0].TrackTime, SigGen.TrackTime);
 		}
 
 		[Fact]
