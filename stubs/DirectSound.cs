@@ -27,7 +27,6 @@ namespace Microsoft.DirectX.DirectSound
 	{
 		public Guid DriverGuid;
 		public string Description;
-		public string ModuleName;
 	}
 
 	/// <summary>
@@ -42,7 +41,6 @@ namespace Microsoft.DirectX.DirectSound
 			DeviceInformation Default = new DeviceInformation();
 			Default.DriverGuid = Guid.Empty;
 			Default.Description = "Primary Sound Driver";
-			Default.ModuleName = "";
 			m_Devices = new DeviceInformation[] { Default };
 		}
 
@@ -51,11 +49,9 @@ namespace Microsoft.DirectX.DirectSound
 
 	public class Device
 	{
-		private Guid m_DriverGuid;
+		public Device() { }
 
-		public Device() : this(Guid.Empty) { }
-
-		public Device(Guid driverGuid) { m_DriverGuid = driverGuid; }
+		public Device(Guid driverGuid) { }
 
 		public void SetCooperativeLevel(System.Windows.Forms.Control owner, CooperativeLevel level) { }
 	}

@@ -300,8 +300,8 @@ namespace SmartStim.Forms
         default: UsernameColor = Color.Black; break;
       }
       // Each segment is appended by reassigning Text, and its start offset is read just before the
-      // append. The RichTextBox resets all formatting when Text is replaced, so every earlier
-      // color is lost and only the segments recolored afterwards keep theirs.
+      // append. The RichTextBox resets all formatting when Text is replaced, and
+      // MessagesTextBox_TextChanged then colors every earlier segment again.
       int i = MessagesTextBox.Text.Length;
       MessagesTextBox.Text = MessagesTextBox.Text + "[";
       AddColorData(new ColorData(Color.Black, i, 1, 0));

@@ -261,7 +261,9 @@ namespace SmartStim.Signal_Generator
 			m_SoundPattern[m_SoundPattern.Length-1] = 0.0;
 		}
 
-		// Follows a sine scaled by 1/sin(Sine_Part*90°) and clipped at ±1, so Sine_Part of the period is sine-shaped and the rest is held at full amplitude (1 gives a sine, toward 0 a square).
+		// Follows a sine scaled by 1/sin(Sine_Part*90°) and clipped at ±1, so Sine_Part of the
+		// period is sine-shaped and the rest is held at full amplitude (1 gives a sine, toward 0
+		// a square).
 		public void SetAsSineSquare(double Sine_Part)
 		{
 			double Scale = Math.Sin(Sine_Part * Math.PI / 2);

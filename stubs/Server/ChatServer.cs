@@ -46,7 +46,6 @@ namespace SmartStimServer
 
 		/// <summary>Where to write what happens; null for silence.</summary>
 		public TextWriter Log { get; set; }
-		public bool Running { get { lock (sync) return server != null; } }
 		public bool IsLoggedIn(string user) { lock (sync) return online.ContainsKey(user); }
 
 		/// <summary>Listens on the port (all addresses); throws if it can't.</summary>
