@@ -120,6 +120,17 @@ namespace SmartStim.Tests
 			e.WaitFor("entered " + room);
 		}
 
+		/// <summary>ann and bob, both in the room "lounge" that ann created.</summary>
+		(SmrtstmClnt, Events, SmrtstmClnt, Events) InLounge()
+		{
+			var (ann, annEvents) = Registered("ann");
+			var (bob, bobEvents) = Registered("bob");
+			ann.ChatRooms.CreateChatRoom(ann.client, "lounge", "");
+			Enter(ann, annEvents, "lounge");
+			Enter(bob, bobEvents, "lounge");
+			return (ann, annEvents, bob, bobEvents);
+		}
+
 		static ChatRoomsModule.MessageInfo Text(Color color, string text)
 		{
 			return new ChatRoomsModule.MessageInfo(ChatRoomsModule.MessageType.Public, 0, "", color, text);
@@ -215,11 +226,7 @@ namespace SmartStim.Tests
 		[Fact]
 		public void EnteringShowsTheMembersAndTellsTheOthers()
 		{
-			var (ann, annEvents) = Registered("ann");
-			var (bob, bobEvents) = Registered("bob");
-			ann.ChatRooms.CreateChatRoom(ann.client, "lounge", "");
-			Enter(ann, annEvents, "lounge");
-			Enter(bob, bobEvents, "lounge");
+			var (ann, annEvents, bob, bobEvents) = InLounge();
 
 			bobEvents.WaitFor("user entered lounge ann Chatting");
 			bobEvents.WaitFor("user entered lounge bob Chatting");
@@ -243,11 +250,7 @@ namespace SmartStim.Tests
 		[Fact]
 		public void MessageReachesTheRoomWithItsColour()
 		{
-			var (ann, annEvents) = Registered("ann");
-			var (bob, bobEvents) = Registered("bob");
-			ann.ChatRooms.CreateChatRoom(ann.client, "lounge", "");
-			Enter(ann, annEvents, "lounge");
-			Enter(bob, bobEvents, "lounge");
+			var (ann, annEvents, bob, bobEvents) = InLounge();
 
 			ann.ChatRooms.SendMessage(ann.client, "lounge", Text(Color.FromArgb(0x80, 0x10, 0x20, 0x30), "hello"));
 			Assert.Equal("message Public 1 ann 80102030 hello", bobEvents.WaitFor("message"));
@@ -257,12 +260,8 @@ namespace SmartStim.Tests
 		[Fact]
 		public void PrivateMessageReachesOnlyItsUser()
 		{
-			var (ann, annEvents) = Registered("ann");
-			var (bob, bobEvents) = Registered("bob");
+			var (ann, annEvents, bob, bobEvents) = InLounge();
 			var (cid, cidEvents) = Registered("cid");
-			ann.ChatRooms.CreateChatRoom(ann.client, "lounge", "");
-			Enter(ann, annEvents, "lounge");
-			Enter(bob, bobEvents, "lounge");
 			Enter(cid, cidEvents, "lounge");
 
 			ann.ChatRooms.SendPrivateMessage(ann.client, "bob", "lounge", Text(Color.Red, "psst"));
@@ -277,11 +276,7 @@ namespace SmartStim.Tests
 		[Fact]
 		public void LeavingTellsTheOthersAndTheLastOneRemovesTheRoom()
 		{
-			var (ann, annEvents) = Registered("ann");
-			var (bob, bobEvents) = Registered("bob");
-			ann.ChatRooms.CreateChatRoom(ann.client, "lounge", "");
-			Enter(ann, annEvents, "lounge");
-			Enter(bob, bobEvents, "lounge");
+			var (ann, annEvents, bob, bobEvents) = InLounge();
 
 			bob.ChatRooms.LeaveChatRoom(bob.client, "lounge");
 			bobEvents.WaitFor("left lounge");
@@ -297,11 +292,7 @@ namespace SmartStim.Tests
 		[Fact]
 		public void DisconnectingLeavesTheRooms()
 		{
-			var (ann, annEvents) = Registered("ann");
-			var (bob, bobEvents) = Registered("bob");
-			ann.ChatRooms.CreateChatRoom(ann.client, "lounge", "");
-			Enter(ann, annEvents, "lounge");
-			Enter(bob, bobEvents, "lounge");
+			var (ann, annEvents, bob, bobEvents) = InLounge();
 
 			bob.Disconnect();
 			annEvents.WaitFor("user left lounge bob");
@@ -310,11 +301,7 @@ namespace SmartStim.Tests
 		[Fact]
 		public void StatusChangeIsShownInTheRooms()
 		{
-			var (ann, annEvents) = Registered("ann");
-			var (bob, bobEvents) = Registered("bob");
-			ann.ChatRooms.CreateChatRoom(ann.client, "lounge", "");
-			Enter(ann, annEvents, "lounge");
-			Enter(bob, bobEvents, "lounge");
+			var (ann, annEvents, bob, bobEvents) = InLounge();
 
 			bob.UserManager.SetUserStatus(UserManagerModule.UserStatus.StimServ);
 			annEvents.WaitFor("status lounge bob StimServ");
