@@ -125,17 +125,23 @@ namespace SmartStim.Client
         /// </summary>
         private void ConnectComplete(object sender, ConnectCompleteEventArgs e)
         {
-            if (e.Message.ResultCode != ResultCode.Success)
+            try
             {
-                gConnected = false;
-                OnError(this, "The server does not exist, or is unavailable.");
+                if (e.Message.ResultCode != ResultCode.Success)
+                {
+                    gConnected = false;
+                    OnError(this, "The server does not exist, or is unavailable.");
+                }
+                else
+                {
+                    gConnected = true;
+                    this.OnConnected(this);
+                }
             }
-            else
+            finally
             {
-                gConnected = true;
-                this.OnConnected(this);
+                hConnect.Set();
             }
-            hConnect.Set();
         }
 
         /// <summary>
@@ -290,6 +296,7 @@ namespace SmartStim.Client
             if (client != null)
             {
                 client.Dispose();
+                UserToUserConnection.m_InternalServer.StopInternalServer();
                 UserToUserConnection = null;
                 ChatRooms = null;
                 UserToUserConnection = null;

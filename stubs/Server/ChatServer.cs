@@ -133,8 +133,7 @@ namespace SmartStimServer
 						case ModuleType.User_Manager_Module: UserManager(s, p); break;
 						case ModuleType.Chat_Rooms_Module: ChatRooms(s, p); break;
 						case ModuleType.User_To_User_Connection_Module: UserToUser(s, p); break;
-						// Anything else, such as the MessageUnknown replies the client sends without a
-						// module header, is ignored.
+						// Anything else is ignored.
 					}
 				}
 				catch (Exception ex)

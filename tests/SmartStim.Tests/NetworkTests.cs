@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Microsoft.DirectX.DirectPlay;
 using SmartStim.Client;
 using SmartStim.Client.Common;
 using SmartStim.Client.Modules;
@@ -92,7 +93,7 @@ namespace SmartStim.Tests
 		{
 			foreach (SmrtstmClnt c in clients)
 				c.UserToUserConnection?.m_InternalServer.StopInternalServer();
-			// A taken internal-server port would make Connect pump forever, so fail instead.
+			// A taken internal-server port would leave the client without its internal server, so fail instead.
 			TcpListener probe = new TcpListener(IPAddress.Any, SmartStimShared.DefaultInternalServerPort);
 			probe.Start();
 			probe.Stop();
@@ -180,6 +181,51 @@ namespace SmartStim.Tests
 			Registered("ann", "secret");
 			var (_, events) = Connect("ann", "secret");
 			Assert.StartsWith("login LogonOtherLocation ann", events.WaitFor("login"));
+		}
+
+		[Fact]
+		public void ConnectReturnsWhenTheInternalServerPortIsTaken()
+		{
+			TcpListener taken = new TcpListener(IPAddress.Any, SmartStimShared.DefaultInternalServerPort);
+			taken.Start();
+			try
+			{
+				SmrtstmClnt c = new SmrtstmClnt();
+				c.Server_Hostname = "127.0.0.1";
+				clients.Add(c);
+				Thread connect = new Thread(() => c.Connect("", "")) { IsBackground = true };
+				connect.Start();
+				Assert.True(connect.Join(Wait), "Connect never returned");
+			}
+			finally { taken.Stop(); }
+		}
+
+		[Fact]
+		public void UnreadableChatPacketIsAnsweredThroughTheChatModule()
+		{
+			// A bare server in the stand-in's place sends the client a chat packet it can't read.
+			server.Stop();
+			Server raw = new Server();
+			NetworkPacket reply = null;
+			int player = 0;
+			ManualResetEvent joined = new ManualResetEvent(false), answered = new ManualResetEvent(false);
+			raw.PlayerCreated += (s, e) => { player = e.Message.PlayerID; joined.Set(); };
+			raw.Receive += (s, e) => { reply = e.Message.ReceiveData; answered.Set(); };
+			Address address = new Address();
+			address.AddComponent(Address.KeyPort, SmartStimShared.DefaultPort);
+			raw.Host(new ApplicationDescription(), address);
+			try
+			{
+				Connect();
+				Assert.True(joined.WaitOne(Wait));
+				NetworkPacket bad = new NetworkPacket();
+				bad.Write(SmartStimShared.ModuleType.Chat_Rooms_Module);
+				raw.SendTo(player, bad, 0, SendFlags.None);
+				Assert.True(answered.WaitOne(Wait));
+				Assert.Equal(SmartStimShared.ModuleType.Chat_Rooms_Module, reply.Read(typeof(SmartStimShared.ModuleType)));
+				Assert.Equal(ChatRoomsModule.Messages.MessageUnknown, reply.Read(typeof(ChatRoomsModule.Messages)));
+			}
+			finally { raw.Dispose(); }
 		}
 
 		[Fact]

@@ -387,9 +387,7 @@ namespace SmartStim.Client.Modules
 			}
 			catch(Exception e)
 			{
-				// This reply has no module header, unlike packets built by GeneratePacket.
-				NetworkPacket reply = new NetworkPacket();
-				reply.Write(Messages.MessageUnknown);
+				NetworkPacket reply = ChatRoomsModule.GeneratePacket(Messages.MessageUnknown);
 				reply.Write(e.Message);
 				client.Send(reply,0,SendFlags.None);
 			}

@@ -120,8 +120,7 @@ namespace SmartStim.Client.Modules
 			}
 			catch(Exception e)
 			{
-				NetworkPacket reply = new NetworkPacket();
-				reply.Write(Messages.MessageUnknown);
+				NetworkPacket reply = UserManagerModule.GeneratePacket(Messages.MessageUnknown);
 				reply.Write(e.Message);
 				client.Send(reply,0,SendFlags.None);
 			}

@@ -16,6 +16,7 @@ namespace SmartStim.Client.Modules.UserToUserConnections {
 		protected void OnNewStimClientConnection(InternalClients sender, StimConnection NewStimClientConnection) {
 			if(m_StimConnectionClient != null) {
 				m_StimConnectionClient.Dispose();
+				m_Client_Connections.Remove(m_StimConnectionClient);
 				m_StimConnectionClient = null;
 			}
 			m_StimConnectionClient = NewStimClientConnection;
