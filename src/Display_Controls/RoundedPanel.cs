@@ -94,13 +94,15 @@ namespace SmartStim.Display_Controls
 			pth.AddArc(new Rectangle(Width - 2 * m_radius - 1,0,2 * m_radius,2 * m_radius),270,90);
 			pth.AddLine(Width - 1,m_radius,Width - 1,Height - m_radius - 1);
 			pth.AddArc(new Rectangle(Width - 2 * m_radius - 1,Height - 2 * m_radius -1, 2 * m_radius,2 * m_radius),0,90);
-			pth.AddLine(m_radius,Height - 1, Width - m_radius,Height - 1);
+			pth.AddLine(Width - m_radius,Height - 1, m_radius,Height - 1);
 			pth.AddArc(new Rectangle(0,Height - 2 * m_radius - 1,2 * m_radius,2 * m_radius),90,90);
-			pth.AddLine(0,m_radius,0,Height - m_radius - 1);
+			pth.AddLine(0,Height - m_radius - 1,0,m_radius);
 			//fill the background
 			e.Graphics.FillPath(br,pth);
 			//draw a nice border around the control
-			e.Graphics.DrawPath(new Pen(Color.Black,1),pth);
+			using (Pen BorderPen = new Pen(Color.Black,1)) e.Graphics.DrawPath(BorderPen,pth);
+			br.Dispose();
+			pth.Dispose();
 		}
 		/// <summary>
 		/// I overrode this so that the control doesnt flicker when being repainted

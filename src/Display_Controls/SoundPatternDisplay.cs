@@ -151,6 +151,7 @@ namespace SmartStim.Display_Controls
 				{
 					gOffScreen2.DrawLine(gridPen,2,(int)Math.Round(i * g_Space),this.Width - 3,(int)Math.Round(i * g_Space));
 				}
+				gridPen.Dispose();
 			}
 			gOffScreen2.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 			// Samples per pixel column; for example, a PatternLength of 360 over Width 185 (180
@@ -168,6 +169,8 @@ namespace SmartStim.Display_Controls
 				gOffScreen2.DrawLine(PatternPen,i,p,i + 1,q);
 				p = q;
 			}
+			PatternPen.Dispose();
+			Path.Dispose();
 		}
 		/// <summary>
 		/// Recreates both offscreen images at the control's size (at least 1x1) and redraws the
@@ -208,6 +211,10 @@ namespace SmartStim.Display_Controls
 			{
 				if(components != null)
 					components.Dispose();
+				if (gOffScreen != null) { gOffScreen.Dispose(); }
+				if (OffScreenImage != null) { OffScreenImage.Dispose(); }
+				if (gOffScreen2 != null) { gOffScreen2.Dispose(); }
+				if (OffScreenImage2 != null) { OffScreenImage2.Dispose(); }
 			}
 			base.Dispose( disposing );
 		}
@@ -245,6 +252,7 @@ namespace SmartStim.Display_Controls
 				Pen indicatorPen = new Pen(m_IndicatorColor,2);
 				int x = GetIndicatorX();
 				gOffScreen.DrawLine(indicatorPen,x,3,x,this.Height - 4);
+				indicatorPen.Dispose();
 			}
 			e.Graphics.DrawImage(OffScreenImage,e.ClipRectangle.X, e.ClipRectangle.Y,e.ClipRectangle,GraphicsUnit.Pixel);
 		}

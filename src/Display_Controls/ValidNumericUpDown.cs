@@ -6,7 +6,8 @@ namespace SmartStim.Display_Controls
 {
 	/// <summary>
 	/// This class is a version of the NumericUpDown control that validates its text on every change
-	/// and whose value can be dragged up and down with the left mouse button.
+	/// that validation would not rewrite, and whose value can be dragged up and down with the left
+	/// mouse button.
 	/// </summary>
 	public class ValidNumericUpDown : System.Windows.Forms.NumericUpDown
 	{
@@ -41,7 +42,10 @@ namespace SmartStim.Display_Controls
 		}
 		/// <summary>
 		/// The OnTextBoxTextChanged method is called whenever the text value of the
-		/// edit box changes; the text is validated right away.
+		/// edit box changes; the text is validated right away when it already reads as a value
+		/// within Minimum..Maximum in the control's own format. A number still being typed ("0"
+		/// toward "0.5", "-", "12" toward "120") is left as it is, and is validated on Enter or
+		/// OnLeave, since validating rewrites the text and moves the caret.
 		/// </summary>
 		/// <param name="source"></param>
 		/// <param name="e"></param>
@@ -50,7 +54,9 @@ namespace SmartStim.Display_Controls
 			//Call the default event handler.
 			base.OnTextBoxTextChanged(source, e);
 			//Validate and update the value from the typed text.
-			this.ValidateEditText();
+			decimal Typed;
+			if (decimal.TryParse(this.Text, out Typed) && Typed >= this.Minimum && Typed <= this.Maximum && Typed.ToString("F" + this.DecimalPlaces) == this.Text)
+				this.ValidateEditText();
 		}
 		/// <summary>
 		/// Records where a left-button drag starts; OnMouseMove measures movement relative to this
