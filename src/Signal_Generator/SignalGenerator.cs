@@ -147,6 +147,8 @@ namespace SmartStim.Signal_Generator
 			// Highest priority lets refills keep ahead of the play cursor; a late refill plays old
 			// data.
 			UpdateBufferThread.Priority=ThreadPriority.Highest;
+			// A background thread, so it never keeps the program alive on its own.
+			UpdateBufferThread.IsBackground=true;
 			UpdateBufferThread.Start();
 		}
 
@@ -334,8 +336,8 @@ namespace SmartStim.Signal_Generator
 		{
 			if (ApplicationSoundBuffer!=null && !ApplicationSoundBuffer.Disposed)
 			{
-				// Reallocated on every call, so a second stop before the timer fires saves the
-				// already zeroed volumes.
+				// A second stop before the timer fires keeps the volumes the first one saved.
+				if (StopBufferTimer.Enabled) { return true; }
 				m_Prev_Volume = new double[ApplicationSoundBufferDescription.Format.Channels];
 				for(int i_Channel = 0; i_Channel < ApplicationSoundBufferDescription.Format.Channels; i_Channel++)
 				{ 

@@ -80,17 +80,17 @@ namespace SmartStim.Signal_Generator
 				if (	Frequency_Change!=0)
 				{
 					// The change rate is per second, so each sample adds one sample's share of it.
-					// When the target goes past ±m_MaxFrequency, it is clamped and the change
-					// stops.
+					// When the target goes past 0 or m_MaxFrequency, the range the Frequency setter
+					// allows, it is clamped and the change stops.
 					double newF = m_Frequency.Fade_To_Value + (m_Frequency_Change / m_SamplesPerSecond);
 					if (newF > m_MaxFrequency)
 					{
 						newF = m_MaxFrequency;
 						m_Frequency_Change = 0;
 					}
-					if (newF < -m_MaxFrequency)
+					if (newF < 0)
 					{
-						newF = -m_MaxFrequency;
+						newF = 0;
 						m_Frequency_Change = 0;
 					}
 					m_Frequency.Value = newF;

@@ -121,7 +121,9 @@ namespace SmartStim.Signal_Generator
 				case TStatuses.TOff  :  
 					return 0;
 				case TStatuses.TAtt :
-					// Rises from 0 toward 1 as the attack samples count down.
+					// Rises from 0 toward 1 as the attack samples count down; an attack of no
+					// samples is at 1 at once.
+					if (m_TStepsleft == 0) { return 1; }
 					return 1-((double)m_TStepsleft/(double)(int)Math.Round(TAtt * m_SamplesPerSecond));
 				case TStatuses.TOn  :
 					// When TOff or TOn is 0, pulsing ends and the factor stays at 1.

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.DirectX.DirectSound;
 using SmartStim.Display_Controls;
@@ -68,6 +69,17 @@ namespace SmartStim.Tests
 			Assert.Equal(440, SigGen.GeneratorInfo[0].Frequency_Modulation.Max_Depth);
 			Assert.Equal(0.25, SigGen.GeneratorInfo[1].Volume, 6);
 			Assert.True(SigGen.GeneratorInfo[0].Primary_Amplitude.Active);
+
+			// Typing 0.5 into TOn (at least 0.1) keeps "0" as typed, and leaving the box sets it.
+			ValidNumericUpDown TOn = Control<ValidNumericUpDown>("Left_TOn_UD");
+			TextBox Box = TOn.Controls.OfType<TextBox>().Single();
+			foreach (string Typed in new[] { "0", "0.", "0.5" })
+			{
+				Box.Text = Typed;
+				Assert.Equal(Typed, TOn.Text);
+			}
+			FormAccess.Call(TOn, "OnLeave", EventArgs.Empty);
+			Assert.Equal(0.5, SigGen.GeneratorInfo[0].TState.TOn, 6);
 		}
 
 		[Fact]
@@ -99,6 +111,7 @@ namespace SmartStim.Tests
 			Assert.InRange(Peak(Right, 0, Right.Length), 0.79 * 32767, 0.81 * 32767);
 
 			FormAccess.Call(F, "StopStartSound");
+			FormAccess.Click(F, "I_CM_Start_Click");     // the tray's Start/Stop again, during the fade
 			Assert.True(FormAccess.PumpUntil(() => Stopped, 2000));
 			Assert.False(G.IsStreaming);
 			int Position = B.PlayPosition;
@@ -187,6 +200,23 @@ namespace SmartStim.Tests
 			T.TOff = 0;
 			for (int i = 0; i < 200; i++) { T.CalcTFactor(); }
 			Assert.Equal(1, T.CalcTFactor());
+
+			// An attack of no time goes straight to full.
+			T.TAtt = 0;
+			T.TOff = 0.03;
+			for (int i = 0; i < 200; i++) { Assert.False(double.IsNaN(T.CalcTFactor())); }
+		}
+
+		[Fact]
+		public void FrequencyChangeStopsAtTheEndsOfTheRange()
+		{
+			SoundPattern P = new SoundPattern(360, 0, 1000, 0);
+			P.Active = true;
+			P.Frequency = 1;
+			P.Frequency_Change = -100;
+			for (int i = 0; i < 20; i++) { P.HandleChanges(1000, 0); }
+			Assert.Equal(0, P.Frequency);
+			Assert.Equal(0, P.Frequency_Change);
 		}
 
 		[Fact]
