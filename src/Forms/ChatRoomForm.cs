@@ -451,11 +451,11 @@ namespace SmartStim.Forms
     }//JoinStimSessionMenuItem_Click
     /// <summary>
     /// Join is enabled only for someone other than the local user who is serving (StimServ).
-    /// Every other case disables it. With nothing selected the menu keeps its previous state.
+    /// Every other case, nothing selected among them, disables it.
     /// </summary>
     private void UsersListContextMenu_Popup(object sender, System.EventArgs e)
     {
-      if(UsersTreeView.SelectedNode == null) return;
+      if(UsersTreeView.SelectedNode == null) { JoinStimSessionMenuItem.Enabled = false; return; }
       ChatRoomUserInfo cri = (ChatRoomUserInfo)UsersTreeView.SelectedNode.Tag;
       if(cri.Name != m_Parent.Username)
         if(cri.Status == UserStatus.StimServ)

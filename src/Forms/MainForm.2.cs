@@ -70,7 +70,9 @@ namespace SmartStim.Forms
 			if (m_Key == null)
 				m_Key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"Software\SmartStim\Client");
 			m_Username = m_Key.GetValue("Username","").ToString();
-			m_Password = m_Key.GetValue("Password","").ToString();
+			// A saved password this user can't decrypt is asked for again.
+			try { m_Password = System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect((byte[])m_Key.GetValue("Password"),null,System.Security.Cryptography.DataProtectionScope.CurrentUser)); }
+			catch (Exception) { m_Password = ""; }
 
 			// create stim filestream watcher
 			CreateFSW();
@@ -637,16 +639,18 @@ namespace SmartStim.Forms
 				{
 					SmartStim.Signal_Generator.Session S = PI.Import(m_Session.Session_Name,m_Username);
 					if (S != null)
+					{
 						m_Session = S;
+						m_Session.Session_Name = System.IO.Path.GetFileNameWithoutExtension(OFD.FileName);
+						m_Session.Creator_Username = "Phaser Import";
+						m_Session.Modification_DateTime = System.DateTime.Now;
+						m_Session.Creation_DateTime = System.DateTime.Now;
+						UpdateTitle();
+					}
 					else
 					{
 						System.Windows.Forms.MessageBox.Show("Error Importing File: " + OFD.FileName + " . ","Could not import file.",MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning);
 					}
-					m_Session.Session_Name = System.IO.Path.GetFileNameWithoutExtension(OFD.FileName);
-					m_Session.Creator_Username = "Phaser Import";
-					m_Session.Modification_DateTime = System.DateTime.Now;
-					m_Session.Creation_DateTime = System.DateTime.Now;
-					UpdateTitle();
 				}
 				catch(Exception ex)
 				{
@@ -671,8 +675,8 @@ namespace SmartStim.Forms
 
 				if (OFD.ShowDialog() == DialogResult.OK)
 				{
-					System.IO.Stream FS = OFD.OpenFile();
-					LoadSessionFromStream(FS);
+					using (System.IO.Stream FS = OFD.OpenFile())
+						LoadSessionFromStream(FS);
 				}
 			}
 			catch(Exception)

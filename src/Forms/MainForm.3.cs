@@ -263,6 +263,7 @@ namespace SmartStim.Forms
 			FSW.Created +=new System.IO.FileSystemEventHandler(SessionFileChanged);
 			FSW.Deleted +=new System.IO.FileSystemEventHandler(SessionFileChanged);
 			FSW.Renamed +=new System.IO.RenamedEventHandler(SessionFileRenamed);
+			FSW.SynchronizingObject = this;
 			FSW.EnableRaisingEvents = true;
 		}
 		private void NewSession()
@@ -293,12 +294,25 @@ namespace SmartStim.Forms
 		{
 			s = new ICSharpCode.SharpZipLib.Zip.Compression.Streams.InflaterInputStream(s);
 			BinaryFormatter f = new BinaryFormatter();
+			f.Binder = new SessionBinder();
 			object o = f.Deserialize(s);
 			s.Close();
 			m_Session = (Session)o;
 			UpdateTitle();
 			UpdatePlaylist(0);
 			PlaylistEnablecheckBox.Checked = true;
+		}
+		/// <summary>
+		/// Lets a session file make only the types a session is made of, so a file can't make others.
+		/// </summary>
+		private class SessionBinder : System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				foreach (Type T in new Type[] { typeof(Session), typeof(Track), typeof(Track.SubTrack), typeof(System.Collections.ArrayList) })
+					if (T.FullName == typeName) return T;
+				throw new System.Runtime.Serialization.SerializationException(typeName + " is not part of a session.");
+			}
 		}
 		/// <summary>
 		/// Load a session from a file and reset the playlist and displays, and update the title bar
@@ -310,8 +324,8 @@ namespace SmartStim.Forms
 			try
 			{ //Open the selected session file and deserialize it
 
-				FileStream fs = new FileStream(Path.GetDirectoryName(Application.ExecutablePath)+ @"\Sessions\" + ((ListBox)sender).SelectedItem.ToString() +  @".SmrtStm", FileMode.Open);
-				LoadSessionFromStream(fs);
+				using (FileStream fs = new FileStream(Path.GetDirectoryName(Application.ExecutablePath)+ @"\Sessions\" + ((ListBox)sender).SelectedItem.ToString() +  @".SmrtStm", FileMode.Open))
+					LoadSessionFromStream(fs);
 			}
 			catch (Exception)
 			{

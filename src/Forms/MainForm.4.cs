@@ -611,17 +611,12 @@ namespace SmartStim.Forms
 		/// <summary>Set the application mode by enumeration</summary>
 		private void SetApplicationMode(ApplicationModes AppMode)
 		{
-			// Set the applicationmode
-			m_CurrentApplicationMode = AppMode;
-
-
 			// The colors c, d and e are definitely assigned, because every case either sets all
 			// three or throws. c and d color the panels and knobs, and e colors the list boxes.
 			System.Drawing.Color c, d, e;
 			bool EnableServerMenu = false;
 			bool EnableWaveForm = false;
-			// The mode is stored before any case runs. If a case throws, m_CurrentApplicationMode
-			// already holds the new mode, while the menus and panels keep their old state.
+			// The mode is stored once its case has run, so a case that throws leaves the old mode.
 			switch (AppMode)
 			{
 				case ApplicationModes.Tens:
@@ -704,6 +699,8 @@ namespace SmartStim.Forms
 				default:
 					throw new Exception("Invalid ApplicationMode.");
 			}
+			// Set the applicationmode
+			m_CurrentApplicationMode = AppMode;
 
 			// EnableServerMenu is true only in StandAlone and Serving modes. It gates the File,
 			// Options and Network menus as well as most of the panels.

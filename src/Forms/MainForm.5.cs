@@ -7,6 +7,7 @@ using SmartStim.Display_Controls;
 using SmartStim.Client;
 using SmartStim.Signal_Generator;
 using Microsoft.Win32;
+using System.Security.Cryptography;
 using SmartStim.Client.Modules;
 using SmartStim.Client.Modules.UserToUserConnections;
 
@@ -144,7 +145,8 @@ namespace SmartStim.Forms
 				case UserManagerModule.LoginResult.LoginSuccess:
 					NetLog("Loged in as "+m_Username+".");
 					m_Key.SetValue("Username",m_Username);
-					m_Key.SetValue("Password",m_Password);
+					// Kept encrypted for this user (DPAPI), not as plain text.
+					m_Key.SetValue("Password",ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(m_Password),null,DataProtectionScope.CurrentUser));
 					break;
 				case UserManagerModule.LoginResult.InvalidPassword:
 					NetLog("Invalid Password");

@@ -48,16 +48,17 @@ namespace SmartStim.Tests
 		}
 
 		/// <summary>
-		/// Answers the next modal dialog of type T when it shows, from the dialog's own loop.
+		/// Answers the next modal dialog of type T (and that fits which, if given) when it shows, from
+		/// the dialog's own loop.
 		/// </summary>
-		public static void WhenShown<T>(Action<T> answer) where T : Form
+		public static void WhenShown<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
 		{
 			System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
 			t.Interval = 50;
 			t.Tick += delegate
 			{
 				foreach (Form f in Application.OpenForms)
-					if (f is T && f.Visible) { t.Stop(); t.Dispose(); answer((T)f); return; }
+					if (f is T && f.Visible && (which == null || which((T)f))) { t.Stop(); t.Dispose(); answer((T)f); return; }
 			};
 			t.Start();
 		}

@@ -132,6 +132,17 @@ namespace SmartStim.Tests
 		}
 
 		[Fact]
+		public void LoginIsKeptWithoutItsPlainPassword()
+		{
+			Assert.Equal(B.Username, Key.GetValue("Username"));
+			Assert.NotEqual("pw", Key.GetValue("Password"));
+			// A new window reads it back for Network -> Connect.
+			MainForm C = new MainForm();
+			Assert.Equal("pw", FormAccess.Field<string>(C, "m_Password"));
+			FormAccess.Call(C, "Exit");
+		}
+
+		[Fact]
 		public void UserNotServingDeniesTheRequest()
 		{
 			UserToUserConnectionModule.RequestResult? Result = null;

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using SmartStim.Forms;
@@ -92,6 +93,28 @@ namespace SmartStim.Tests
 			Assert.Equal(CurrentSession[0].TrackTime, SigGen.TrackTime);
 		}
 
+		/// <summary>An object as File -> Save Session writes it.</summary>
+		static MemoryStream Saved(object o)
+		{
+			MemoryStream M = new MemoryStream();
+			var DOS = new ICSharpCode.SharpZipLib.Zip.Compression.Streams.DeflaterOutputStream(M,
+				new ICSharpCode.SharpZipLib.Zip.Compression.Deflater(ICSharpCode.SharpZipLib.Zip.Compression.Deflater.BEST_COMPRESSION));
+			new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(DOS, o);
+			DOS.Finish();
+			M.Position = 0;
+			return M;
+		}
+
+		/// <summary>Not part of a session: it tells when a file makes one.</summary>
+		[Serializable]
+		public class Marker : System.Runtime.Serialization.ISerializable
+		{
+			public static bool Made;
+			public Marker() { }
+			protected Marker(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) { Made = true; }
+			public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) { }
+		}
+
 		[Fact]
 		public void SavedSessionLoadsBackThroughTheSessionsList()
 		{
@@ -99,25 +122,46 @@ namespace SmartStim.Tests
 			Rename("Second");
 			string name = "test-" + Guid.NewGuid().ToString("N");
 			string file = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Sessions", name + ".SmrtStm");
-			// As File -> Save Session writes it.
-			using (FileStream FS = new FileStream(file, FileMode.Create))
-			{
-				var DOS = new ICSharpCode.SharpZipLib.Zip.Compression.Streams.DeflaterOutputStream(FS,
-					new ICSharpCode.SharpZipLib.Zip.Compression.Deflater(ICSharpCode.SharpZipLib.Zip.Compression.Deflater.BEST_COMPRESSION));
-				new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(DOS, CurrentSession);
-				DOS.Finish();
-			}
+			int WatcherThread = 0;
+			FormAccess.Field<FileSystemWatcher>(F, "FSW").Created += (s, e) => WatcherThread = Environment.CurrentManagedThreadId;
+			File.WriteAllBytes(file, Saved(CurrentSession).ToArray());
 			try
 			{
 				FormAccess.Click(F, "Menu_File_NewSession_Click");
 				Assert.Single(PlayList.Items);
 
 				ListBox Sessions = FormAccess.Field<ListBox>(F, "SessionFileListBox");
-				Assert.True(FormAccess.PumpUntil(() => Sessions.Items.Contains(name), 3000));
+				Assert.True(FormAccess.PumpUntil(() => Sessions.Items.Contains(name) && WatcherThread != 0, 3000));
+				// The watcher's events reach the window on its own thread.
+				Assert.Equal(Environment.CurrentManagedThreadId, WatcherThread);
 				Sessions.SelectedItem = name;
+				Assert.Equal(new[] { "New track", "Second" }, Names());
+
+				// A file holding anything but a session is refused before it makes its objects.
+				Assert.ThrowsAny<Exception>(() => FormAccess.Call(F, "LoadSessionFromStream", Saved(new Marker())));
+				Assert.False(Marker.Made);
 				Assert.Equal(new[] { "New track", "Second" }, Names());
 			}
 			finally { File.Delete(file); }
+		}
+
+		[Fact]
+		public void ImportOfAnUnreadableFileLeavesTheSessionAsItWas()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "bad-" + Guid.NewGuid().ToString("N") + ".txt");
+			File.WriteAllText(file, "not a track\n");
+			Session Before = CurrentSession;
+			// File -> Import -> Phaser File: the file is opened in the dialog, and the error is closed.
+			FormAccess.WhenShown<Form>(d =>
+			{
+				d.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+				d.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+			}, d => d.Text == "Open a phaser session");
+			FormAccess.WhenShown<Form>(m => m.Close(), m => m.GetType().Name == "MessageBoxForm");
+			try { FormAccess.Click(F, "File_Import_Phaser_Menu_Click"); }
+			finally { File.Delete(file); }
+			Assert.Same(Before, CurrentSession);
+			Assert.NotEqual("Phaser Import", CurrentSession.Creator_Username);
 		}
 
 		[Fact]

@@ -1,5 +1,7 @@
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using SmartStim.Client.Modules;
 using SmartStim.Forms;
 using Xunit;
 
@@ -49,6 +51,38 @@ namespace SmartStim.Tests
 			Assert.Equal("127.0.0.1", FormAccess.Field<SmartStim.Client.SmrtstmClnt>(F, "client").Server_Hostname);
 			// The track packet round trip.
 			FormAccess.Click(F, "button6_Click");
+			// Serving Mode offline is refused and leaves the window stand-alone.
+			Assert.ThrowsAny<System.Exception>(() => FormAccess.Click(F, "button3_Click"));
+			Assert.Equal(MainForm.ApplicationModes.StandAlone, F.CurrentApplicationMode);
+			FormAccess.Call(F, "Exit");
+		}
+
+		[Fact]
+		public void ChatWindowKeepsMessageColoursAndOffersJoinOnlyForASelectedServingUser()
+		{
+			MainForm F = new MainForm();
+			ChatRoomForm C = new ChatRoomForm(F, FormAccess.Field<SmartStim.Client.SmrtstmClnt>(F, "client"));
+			C.Show();
+			C.AddMessage(new ChatRoomsModule.MessageInfo(ChatRoomsModule.MessageType.Private, 1, "ann", Color.Red, "hi"));
+			C.AddMessage(new ChatRoomsModule.MessageInfo(ChatRoomsModule.MessageType.Public, 1, "bob", Color.Green, "yo"));
+			RichTextBox Messages = FormAccess.Field<RichTextBox>(C, "MessagesTextBox");
+			foreach (var (At, Colour) in new[] { (1, Color.Blue), (6, Color.Red), (10, Color.Black), (15, Color.Green) })
+			{
+				Messages.Select(At, 1);
+				Assert.Equal(Colour.ToArgb(), Messages.SelectionColor.ToArgb());
+			}
+
+			string Other = F.Username + "x";
+			C.AddUser(Other, UserManagerModule.UserStatus.StimServ);
+			TreeView Users = FormAccess.Field<TreeView>(C, "UsersTreeView");
+			MenuItem Join = FormAccess.Field<MenuItem>(C, "JoinStimSessionMenuItem");
+			Users.SelectedNode = C.GetUserInChannel(Other);
+			FormAccess.Call(C, "UsersListContextMenu_Popup", null, System.EventArgs.Empty);
+			Assert.True(Join.Enabled);
+			Users.SelectedNode = null;
+			FormAccess.Call(C, "UsersListContextMenu_Popup", null, System.EventArgs.Empty);
+			Assert.False(Join.Enabled);
+			C.Close();
 			FormAccess.Call(F, "Exit");
 		}
 	}
