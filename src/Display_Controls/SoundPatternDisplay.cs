@@ -182,10 +182,7 @@ namespace SmartStim.Display_Controls
 			int Width = Math.Max(this.Width, 1);
 			int Height = Math.Max(this.Height, 1);
 
-			if (gOffScreen != null) { gOffScreen.Dispose(); }
-			if (OffScreenImage != null) { OffScreenImage.Dispose(); }
-			if (gOffScreen2 != null) { gOffScreen2.Dispose(); }
-			if (OffScreenImage2 != null) { OffScreenImage2.Dispose(); }
+			DisposeOffScreenImages();
 
 			OffScreenImage = new Bitmap(Width, Height);
 			gOffScreen = Graphics.FromImage(OffScreenImage);
@@ -194,6 +191,13 @@ namespace SmartStim.Display_Controls
 			ControlRect = new Rectangle(0, 0, Width, Height);
 
 			DrawPatternAndGrid();
+		}
+		private void DisposeOffScreenImages()
+		{
+			if (gOffScreen != null) { gOffScreen.Dispose(); }
+			if (OffScreenImage != null) { OffScreenImage.Dispose(); }
+			if (gOffScreen2 != null) { gOffScreen2.Dispose(); }
+			if (OffScreenImage2 != null) { OffScreenImage2.Dispose(); }
 		}
 		/// <summary>
 		/// Maps 0..100 percent to x = 1..Width-6, keeping the 2-pixel marker inside the border.
@@ -211,10 +215,7 @@ namespace SmartStim.Display_Controls
 			{
 				if(components != null)
 					components.Dispose();
-				if (gOffScreen != null) { gOffScreen.Dispose(); }
-				if (OffScreenImage != null) { OffScreenImage.Dispose(); }
-				if (gOffScreen2 != null) { gOffScreen2.Dispose(); }
-				if (OffScreenImage2 != null) { OffScreenImage2.Dispose(); }
+				DisposeOffScreenImages();
 			}
 			base.Dispose( disposing );
 		}
