@@ -16,7 +16,7 @@ namespace SmartStim.Forms
 	/// </summary>
 	public class ChatRoomForm : System.Windows.Forms.Form
 	{
-    public SmrtstmClnt m_client;
+    public SmartStimClient m_client;
     MainForm m_Parent;
 
     internal class ColorData
@@ -41,7 +41,7 @@ namespace SmartStim.Forms
       }
     }
   
-		public ChatRoomForm(MainForm Parent, SmrtstmClnt client)
+		public ChatRoomForm(MainForm Parent, SmartStimClient client)
 		{
 			//
 			// Required for Windows Form Designer support

@@ -22,7 +22,7 @@ namespace SmartStim.Forms
 		/// Network client for this form. No initializer is shown, so it is null until assigned, and
 		/// any use before that must check for null.
 		/// </summary>
-		private SmrtstmClnt client;
+		private SmartStimClient client;
 
 		/// <summary>
 		/// Registry key held by the form. It starts null, so code that reads or writes through it

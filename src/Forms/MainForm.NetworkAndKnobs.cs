@@ -29,7 +29,7 @@ namespace SmartStim.Forms
 			if(m_Username != "" && m_Password != "")
 			{
 				object [] Args = {m_Username,m_Password};
-				BeginInvoke(new SmrtstmClnt.Connect_Delegate(client.Connect),Args);
+				BeginInvoke(new SmartStimClient.Connect_Delegate(client.Connect),Args);
 			}
 			else
 			{
@@ -43,7 +43,7 @@ namespace SmartStim.Forms
 				else
 				{
 					object [] Args2 = {"",""};
-					BeginInvoke(new SmrtstmClnt.Connect_Delegate(client.Connect),Args2);
+					BeginInvoke(new SmartStimClient.Connect_Delegate(client.Connect),Args2);
 					ShowRegister();
 				}
 			}
@@ -57,7 +57,7 @@ namespace SmartStim.Forms
 				m_Username = f.Username;
 				m_Password = f.Password;
 				object [] Args = {m_Username,m_Password};
-				BeginInvoke(new SmrtstmClnt.Connect_Delegate(client.Connect),Args);
+				BeginInvoke(new SmartStimClient.Connect_Delegate(client.Connect),Args);
 
 			}
 		}
@@ -65,11 +65,11 @@ namespace SmartStim.Forms
 		{
 			client.Disconnect();
 		}
-		private void ClientConnecting(SmrtstmClnt Sender)
+		private void ClientConnecting(SmartStimClient Sender)
 		{
 			NetLog("Connecting.");
 		}
-		private void ClientConnected(SmrtstmClnt Sender)
+		private void ClientConnected(SmartStimClient Sender)
 		{
 			NetLog("Connected.");
 			this.Network_Login_Menu.Enabled = true;
@@ -85,7 +85,7 @@ namespace SmartStim.Forms
 			StatusBarPanel1.Text = msg;
 			NetworkLog.AppendText(msg+"\n");
 		}
-		private void ClientDisonnected(SmrtstmClnt Sender)
+		private void ClientDisonnected(SmartStimClient Sender)
 		{
 			SetApplicationMode(ApplicationModes.StandAlone);
 			BeginInvoke(new CloseAllChatroomForms_Delegate(CloseAllChatroomForms));
@@ -100,7 +100,7 @@ namespace SmartStim.Forms
 			this.SetServStopServBTNSEnabled(false);
 			this.TelnslikecheckBox.Enabled = true;
 		}
-		private void ClientError(SmrtstmClnt Sender,string Message)
+		private void ClientError(SmartStimClient Sender,string Message)
 		{
 			NetLog("Error : "+Message);
 	

@@ -78,11 +78,11 @@ namespace SmartStim.Forms
 			CreateFSW();
 			NetworkTreeView();
 
-			client = new SmartStim.Client.SmrtstmClnt();
-			client.OnConnectingEvent += new SmartStim.Client.SmrtstmClnt.ClientEvent(ClientConnecting);
-			client.OnConnectedEvent += new SmartStim.Client.SmrtstmClnt.ClientEvent(ClientConnected);
-			client.OnDisconnectedEvent += new SmartStim.Client.SmrtstmClnt.ClientEvent(ClientDisonnected);
-			client.OnErrorEvent += new SmartStim.Client.SmrtstmClnt.ClientErrorEvent(ClientError);
+			client = new SmartStim.Client.SmartStimClient();
+			client.OnConnectingEvent += new SmartStim.Client.SmartStimClient.ClientEvent(ClientConnecting);
+			client.OnConnectedEvent += new SmartStim.Client.SmartStimClient.ClientEvent(ClientConnected);
+			client.OnDisconnectedEvent += new SmartStim.Client.SmartStimClient.ClientEvent(ClientDisonnected);
+			client.OnErrorEvent += new SmartStim.Client.SmartStimClient.ClientErrorEvent(ClientError);
 
 			// UserManager events
 			client.UserManager.OnLoginEvent +=new SmartStim.Client.Modules.UserManagerModule.LoginEvent(ClientUserManagerLoginResult);
@@ -634,7 +634,7 @@ namespace SmartStim.Forms
 			if (OFD.ShowDialog() == DialogResult.OK)
 			{
 				System.IO.Stream FS = OFD.OpenFile();	
-				SmartStim.Importers.PhasrImporter PI = new SmartStim.Importers.PhasrImporter(FS);
+				SmartStim.Importers.PhaserImporter PI = new SmartStim.Importers.PhaserImporter(FS);
 				try
 				{
 					SmartStim.Signal_Generator.Session S = PI.Import(m_Session.Session_Name,m_Username);

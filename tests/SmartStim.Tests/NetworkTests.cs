@@ -16,7 +16,7 @@ using Xunit;
 namespace SmartStim.Tests
 {
 	/// <summary>
-	/// The program's own client (SmrtstmClnt and its modules) against the stand-in server, started
+	/// The program's own client (SmartStimClient and its modules) against the stand-in server, started
 	/// in-process on the fixed SmartStim port. Each client also holds the fixed internal-server port
 	/// while connected, so only the newest client keeps it.
 	/// </summary>
@@ -25,7 +25,7 @@ namespace SmartStim.Tests
 	{
 		const int Wait = 5000;
 		readonly ChatServer server = new ChatServer();
-		readonly List<SmrtstmClnt> clients = new List<SmrtstmClnt>();
+		readonly List<SmartStimClient> clients = new List<SmartStimClient>();
 
 		public NetworkTests()
 		{
@@ -34,7 +34,7 @@ namespace SmartStim.Tests
 
 		public void Dispose()
 		{
-			foreach (SmrtstmClnt c in clients)
+			foreach (SmartStimClient c in clients)
 			{
 				c.UserToUserConnection?.m_InternalServer.StopInternalServer();
 				c.Dispose();
@@ -47,7 +47,7 @@ namespace SmartStim.Tests
 		{
 			readonly List<string> seen = new List<string>();
 
-			public Events(SmrtstmClnt c)
+			public Events(SmartStimClient c)
 			{
 				c.OnErrorEvent += (s, m) => Add("error " + m);
 				c.UserManager.OnLoginEvent += (s, r, info) => Add(("login " + r + " " + info).Trim());
@@ -89,16 +89,16 @@ namespace SmartStim.Tests
 		}
 
 		/// <summary>A new client and its events; connects, and logs in when a user is given.</summary>
-		(SmrtstmClnt, Events) Connect(string user = "", string password = "")
+		(SmartStimClient, Events) Connect(string user = "", string password = "")
 		{
-			foreach (SmrtstmClnt c in clients)
+			foreach (SmartStimClient c in clients)
 				c.UserToUserConnection?.m_InternalServer.StopInternalServer();
 			// A taken internal-server port would leave the client without its internal server, so fail instead.
 			TcpListener probe = new TcpListener(IPAddress.Any, SmartStimShared.DefaultInternalServerPort);
 			probe.Start();
 			probe.Stop();
 
-			SmrtstmClnt client = new SmrtstmClnt();
+			SmartStimClient client = new SmartStimClient();
 			client.Server_Hostname = "127.0.0.1";
 			clients.Add(client);
 			Events events = new Events(client);
@@ -107,7 +107,7 @@ namespace SmartStim.Tests
 			return (client, events);
 		}
 
-		(SmrtstmClnt, Events) Registered(string user, string password = "pw")
+		(SmartStimClient, Events) Registered(string user, string password = "pw")
 		{
 			var (c, e) = Connect();
 			c.UserManager.Register(user, password);
@@ -115,14 +115,14 @@ namespace SmartStim.Tests
 			return (c, e);
 		}
 
-		void Enter(SmrtstmClnt c, Events e, string room, string password = "")
+		void Enter(SmartStimClient c, Events e, string room, string password = "")
 		{
 			c.ChatRooms.EnterChatRoom(c.client, room, password);
 			e.WaitFor("entered " + room);
 		}
 
 		/// <summary>ann and bob, both in the room "lounge" that ann created.</summary>
-		(SmrtstmClnt, Events, SmrtstmClnt, Events) InLounge()
+		(SmartStimClient, Events, SmartStimClient, Events) InLounge()
 		{
 			var (ann, annEvents) = Registered("ann");
 			var (bob, bobEvents) = Registered("bob");
@@ -190,7 +190,7 @@ namespace SmartStim.Tests
 			taken.Start();
 			try
 			{
-				SmrtstmClnt c = new SmrtstmClnt();
+				SmartStimClient c = new SmartStimClient();
 				c.Server_Hostname = "127.0.0.1";
 				clients.Add(c);
 				Thread connect = new Thread(() => c.Connect("", "")) { IsBackground = true };
@@ -232,7 +232,7 @@ namespace SmartStim.Tests
 		public void UnreachableServerIsReportedAsAnError()
 		{
 			server.Stop();
-			var c = new SmrtstmClnt();
+			var c = new SmartStimClient();
 			c.Server_Hostname = "127.0.0.1";
 			clients.Add(c);
 			Events events = new Events(c);
@@ -355,7 +355,7 @@ namespace SmartStim.Tests
 		#endregion
 
 		#region user to user connections
-		static string Request(SmrtstmClnt from, string to)
+		static string Request(SmartStimClient from, string to)
 		{
 			string answer = null;
 			ManualResetEvent done = new ManualResetEvent(false);

@@ -61,7 +61,7 @@ namespace SmartStim.Tests
 			if (KeptPassword == null) Key.DeleteValue("Password", false); else Key.SetValue("Password", KeptPassword);
 		}
 
-		static SmrtstmClnt Client(MainForm F) { return FormAccess.Field<SmrtstmClnt>(F, "client"); }
+		static SmartStimClient Client(MainForm F) { return FormAccess.Field<SmartStimClient>(F, "client"); }
 		static SignalGenerator SigGen(MainForm F) { return FormAccess.Field<SignalGenerator>(F, "SigGen"); }
 		static MainForm.ApplicationModes Mode(MainForm F) { return F.CurrentApplicationMode; }
 

@@ -223,7 +223,7 @@ namespace SmartStim.Tests
 	{
 		static Session Import(string text)
 		{
-			return new PhasrImporter(new MemoryStream(Encoding.ASCII.GetBytes(text))).Import("S", "me");
+			return new PhaserImporter(new MemoryStream(Encoding.ASCII.GetBytes(text))).Import("S", "me");
 		}
 
 		[Fact]

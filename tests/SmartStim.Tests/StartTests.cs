@@ -48,7 +48,7 @@ namespace SmartStim.Tests
 
 			FormAccess.Field<TextBox>(F, "DebugServerTextBox").Text = "127.0.0.1";
 			FormAccess.Click(F, "button7_Click");
-			Assert.Equal("127.0.0.1", FormAccess.Field<SmartStim.Client.SmrtstmClnt>(F, "client").Server_Hostname);
+			Assert.Equal("127.0.0.1", FormAccess.Field<SmartStim.Client.SmartStimClient>(F, "client").Server_Hostname);
 			// The track packet round trip.
 			FormAccess.Click(F, "button6_Click");
 			// Serving Mode offline is refused and leaves the window stand-alone.
@@ -61,7 +61,7 @@ namespace SmartStim.Tests
 		public void ChatWindowKeepsMessageColoursAndOffersJoinOnlyForASelectedServingUser()
 		{
 			MainForm F = new MainForm();
-			ChatRoomForm C = new ChatRoomForm(F, FormAccess.Field<SmartStim.Client.SmrtstmClnt>(F, "client"));
+			ChatRoomForm C = new ChatRoomForm(F, FormAccess.Field<SmartStim.Client.SmartStimClient>(F, "client"));
 			C.Show();
 			C.AddMessage(new ChatRoomsModule.MessageInfo(ChatRoomsModule.MessageType.Private, 1, "ann", Color.Red, "hi"));
 			C.AddMessage(new ChatRoomsModule.MessageInfo(ChatRoomsModule.MessageType.Public, 1, "bob", Color.Green, "yo"));

@@ -53,7 +53,7 @@ namespace SmartStim.Client.Modules
 		}
 		public delegate void LoginEvent(UserManagerModule Sender, LoginResult Result, string Info);
 		private LoginEvent m_LoginHandler;
-		private SmrtstmClnt m_Parent;
+		private SmartStimClient m_Parent;
 		private bool m_Loggedin=false;
 		private string m_Username=string.Empty;
 
@@ -126,7 +126,7 @@ namespace SmartStim.Client.Modules
 			}
 
 		}
-		public UserManagerModule(SmrtstmClnt Parent)
+		public UserManagerModule(SmartStimClient Parent)
 		{
 			m_Parent = Parent;
 		}

@@ -32,7 +32,7 @@ namespace SmartStim.Client.Modules.UserToUserConnections {
 			Denied_Invalid_Username
 		}
 
-		private SmrtstmClnt m_Parent=null;
+		private SmartStimClient m_Parent=null;
 		public event RequestDeniedEventHandler OnRequestDeniedEvent;
 		public delegate void RequestDeniedEventHandler(UserToUserConnectionModule Sender, string DenyingUsername, RequestResult ReqRes, int ConnectionID);
 		
@@ -50,7 +50,7 @@ namespace SmartStim.Client.Modules.UserToUserConnections {
 			get { return m_Parent.Username; }
 		}
 
-		public UserToUserConnectionModule(SmrtstmClnt Parent) {
+		public UserToUserConnectionModule(SmartStimClient Parent) {
 			m_Parent = Parent;
 			//init the internal server.
 			m_InternalClients= new InternalClients(this);

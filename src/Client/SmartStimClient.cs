@@ -11,14 +11,14 @@ namespace SmartStim.Client
     /// main class for client communication.
     /// </summary>
     
-    public class SmrtstmClnt
+    public class SmartStimClient
     {
         /// <summary>
-        /// Events raised by SmrtstmClnt; handlers run on whatever thread raises them, including
+        /// Events raised by SmartStimClient; handlers run on whatever thread raises them, including
         /// DirectPlay callback threads for connect, receive and session loss.
         /// </summary>
-        public delegate void ClientEvent(SmrtstmClnt Sender);
-        public delegate void ClientErrorEvent(SmrtstmClnt Sender, string Message);
+        public delegate void ClientEvent(SmartStimClient Sender);
+        public delegate void ClientErrorEvent(SmartStimClient Sender, string Message);
         private ClientEvent onConnecting;
         private ClientEvent onConnected;
         private ClientEvent onDisconnected;
@@ -49,7 +49,7 @@ namespace SmartStim.Client
             remove { onError -= value; }
         }
 
-        protected virtual void OnConnecting(SmrtstmClnt Sender)
+        protected virtual void OnConnecting(SmartStimClient Sender)
         {
             if (onConnecting != null)
                 onConnecting(Sender);
@@ -58,7 +58,7 @@ namespace SmartStim.Client
         /// Order matters: the connected flag and the internal server are set before subscribers
         /// run, so handlers already see IsConnected as true.
         /// </summary>
-        protected virtual void OnConnected(SmrtstmClnt Sender)
+        protected virtual void OnConnected(SmartStimClient Sender)
         {
             m_IsConnected = true;
             UserToUserConnection.m_InternalServer.StartInternalServer();
@@ -69,14 +69,14 @@ namespace SmartStim.Client
         /// Clears the flag and stops the internal server before subscribers run. Disconnect calls
         /// this as well as the session-lost path.
         /// </summary>
-        protected virtual void OnDisconnected(SmrtstmClnt Sender)
+        protected virtual void OnDisconnected(SmartStimClient Sender)
         {
             m_IsConnected = false;
             UserToUserConnection.m_InternalServer.StopInternalServer();
             if (onDisconnected != null)
                 onDisconnected(Sender);
         }
-        protected virtual void OnError(SmrtstmClnt Sender, string Message)
+        protected virtual void OnError(SmartStimClient Sender, string Message)
         {
             if (onError != null)
                 onError(Sender, Message);
@@ -107,7 +107,7 @@ namespace SmartStim.Client
         //status info
         private bool m_IsConnected = false;
         #region ctor
-        public SmrtstmClnt()
+        public SmartStimClient()
         {
             hConnect = new AutoResetEvent(false);
 

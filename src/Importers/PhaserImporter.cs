@@ -10,11 +10,11 @@ namespace SmartStim.Importers
 	/// "seconds, left Hz, right Hz, left volume %, right volume %[, name]".
 	/// Blank lines and lines starting with '#' are skipped. The README documents the format.
 	/// </summary>
-	public class PhasrImporter
+	public class PhaserImporter
 	{
 		private Stream m_Stream;
 
-		public PhasrImporter(Stream S)
+		public PhaserImporter(Stream S)
 		{
 			m_Stream = S;
 		}
