@@ -326,7 +326,7 @@ namespace SmartStim.Forms
 		/// </summary>
 		private SmartStim.Display_Controls.KnobControl RC_MAXVOL_KC;
 		private System.Windows.Forms.Label MaxVollabel;
-		private System.Windows.Forms.CheckBox TelnslikecheckBox;
+		private System.Windows.Forms.CheckBox TenslikecheckBox;
 		private System.Windows.Forms.Button ServStopBtn1;
 		private System.Windows.Forms.Button StartStopBTN3;
 		private System.Windows.Forms.Button ServStopBtn2;

@@ -78,7 +78,7 @@ namespace SmartStim.Forms
 			this.Network_Disconnect_Menu.Enabled = true;
 			ChatroomTreeView.Enabled = true;
 			this.SetServStopServBTNSEnabled(true);
-			this.TelnslikecheckBox.Enabled = false;
+			this.TenslikecheckBox.Enabled = false;
 		}
 		private void NetLog(string msg)
 		{
@@ -98,7 +98,7 @@ namespace SmartStim.Forms
 			this.Network_Disconnect_Menu.Enabled = false;
 			ChatroomTreeView.Enabled = false;
 			this.SetServStopServBTNSEnabled(false);
-			this.TelnslikecheckBox.Enabled = true;
+			this.TenslikecheckBox.Enabled = true;
 		}
 		private void ClientError(SmartStimClient Sender,string Message)
 		{
@@ -361,7 +361,7 @@ namespace SmartStim.Forms
 		}
 		#endregion
 		#region TENS
-		private void checkBox1_CheckedChanged(object sender, System.EventArgs e)
+		private void TenslikecheckBox_CheckedChanged(object sender, System.EventArgs e)
 		{
 			if(((CheckBox)sender).Checked)
 			{

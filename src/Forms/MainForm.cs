@@ -62,7 +62,7 @@ namespace SmartStim.Forms
 			this.label53 = new System.Windows.Forms.Label();
 			this.label52 = new System.Windows.Forms.Label();
 			this.label50 = new System.Windows.Forms.Label();
-			this.TelnslikecheckBox = new System.Windows.Forms.CheckBox();
+			this.TenslikecheckBox = new System.Windows.Forms.CheckBox();
 			this.RS_knobControl = new SmartStim.Display_Controls.KnobControl();
 			this.RWL_knobControl = new SmartStim.Display_Controls.KnobControl();
 			this.RF_knobControl = new SmartStim.Display_Controls.KnobControl();
@@ -522,7 +522,7 @@ namespace SmartStim.Forms
 																						 this.label53,
 																						 this.label52,
 																						 this.label50,
-																						 this.TelnslikecheckBox,
+																						 this.TenslikecheckBox,
 																						 this.RS_knobControl,
 																						 this.RWL_knobControl,
 																						 this.RF_knobControl,
@@ -586,16 +586,16 @@ namespace SmartStim.Forms
 			this.label50.Size = new System.Drawing.Size(144, 20);
 			this.label50.TabIndex = 13;
 			this.label50.Text = "Left frequency";
-			// TelnslikecheckBox
-			this.TelnslikecheckBox.BackColor = System.Drawing.Color.Transparent;
-			this.TelnslikecheckBox.Location = new System.Drawing.Point(456, 8);
-			this.TelnslikecheckBox.Name = "TelnslikecheckBox";
-			this.TelnslikecheckBox.Size = new System.Drawing.Size(80, 24);
-			this.TelnslikecheckBox.TabIndex = 12;
-			this.TelnslikecheckBox.Text = "Enabled";
+			// TenslikecheckBox
+			this.TenslikecheckBox.BackColor = System.Drawing.Color.Transparent;
+			this.TenslikecheckBox.Location = new System.Drawing.Point(456, 8);
+			this.TenslikecheckBox.Name = "TenslikecheckBox";
+			this.TenslikecheckBox.Size = new System.Drawing.Size(80, 24);
+			this.TenslikecheckBox.TabIndex = 12;
+			this.TenslikecheckBox.Text = "Enabled";
 			// The "Tens like" enable box uses a handler with a generic name. The six knobs below
 			// start disabled, so they stay inert until some code enables them.
-			this.TelnslikecheckBox.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+			this.TenslikecheckBox.CheckedChanged += new System.EventHandler(this.TenslikecheckBox_CheckedChanged);
 			// RS_knobControl
 			this.RS_knobControl.BackColor = System.Drawing.Color.Transparent;
 			// Both speed knobs run from 0 to 100 with LargeChange 3. The wavelength knobs run from

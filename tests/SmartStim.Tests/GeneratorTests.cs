@@ -141,7 +141,7 @@ namespace SmartStim.Tests
 			KnobControl Speed = Control<KnobControl>("LS_knobControl");
 			Assert.False(Frequency.Enabled);
 
-			Control<CheckBox>("TelnslikecheckBox").Checked = true;
+			Control<CheckBox>("TenslikecheckBox").Checked = true;
 			Assert.True(Frequency.Enabled);
 
 			// Frequency knob: (Value + 2000) / 10 Hz.
