@@ -265,7 +265,7 @@ namespace SmartStim.Client
             host = new Address();
             device.ServiceProvider = Address.ServiceProviderTcpIp;
             host.ServiceProvider = Address.ServiceProviderTcpIp;
-            host.AddComponent(Address.KeyPort, 17150);
+            host.AddComponent(Address.KeyPort, SmartStimShared.DefaultPort);
             client.ConnectComplete += new ConnectCompleteEventHandler(ConnectComplete);
             client.Receive += new ReceiveEventHandler(DataReceived);
             client.SessionTerminated += new SessionTerminatedEventHandler(SessionLost);

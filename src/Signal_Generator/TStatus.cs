@@ -124,7 +124,7 @@ namespace SmartStim.Signal_Generator
 					// Rises from 0 toward 1 as the attack samples count down; an attack of no
 					// samples is at 1 at once.
 					if (m_TStepsleft == 0) { return 1; }
-					return 1-((double)m_TStepsleft/(double)(int)Math.Round(TAtt * m_SamplesPerSecond));
+					return 1-(m_TStepsleft/Math.Round(TAtt * m_SamplesPerSecond));
 				case TStatuses.TOn  :
 					// When TOff or TOn is 0, pulsing ends and the factor stays at 1.
 					if ((m_TOff > 0 && m_TOn > 0) == false)
@@ -135,7 +135,7 @@ namespace SmartStim.Signal_Generator
 					return 1;
 				case TStatuses.TPreOff : 
 					// Falls from 1 toward 0 over ChangeTime.
-					return (double)m_TStepsleft/(double)((int)Math.Round(m_ChangeTime * m_SamplesPerSecond));
+					return m_TStepsleft/Math.Round(m_ChangeTime * m_SamplesPerSecond);
 				case TStatuses.None  :
 					// Pulsing starts by entering TPreOff with 0 steps left, so the next call moves
 					// straight to TOff.

@@ -45,8 +45,8 @@ namespace SmartStim.Client.Modules.UserToUserConnections {
 		private void GenerateNewPassword() {
 			m_ServerPassword = "";
 			byte[] RandomBytes = new byte[20];
-			RandomNumberGenerator NRG = new RNGCryptoServiceProvider();
-			NRG.GetBytes(RandomBytes);
+			RandomNumberGenerator RNG = new RNGCryptoServiceProvider();
+			RNG.GetBytes(RandomBytes);
 			for (int loop = 0; loop < 20; loop++) m_ServerPassword +=Convert.ToChar(RandomBytes[loop] % 255).ToString();
 		}
 

@@ -101,7 +101,7 @@ namespace SmartStim.Client.Modules.UserToUserConnections {
 		private void HandleRequestDenied(Client client, ReceiveMessage Message) {
 			string CurrentUsername = Message.ReceiveData.ReadString();
 			string DeniedByUsername = Message.ReceiveData.ReadString();
-			RequestResult RequestRes = (RequestResult)Message.ReceiveData.Read(typeof(RequestResult));;
+			RequestResult RequestRes = (RequestResult)Message.ReceiveData.Read(typeof(RequestResult));
 			int ConnectionID = (int)Message.ReceiveData.Read(typeof(int));
 			OnRequestDenied(this, DeniedByUsername, RequestRes, ConnectionID);
 		}
