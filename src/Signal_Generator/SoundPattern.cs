@@ -54,8 +54,8 @@ namespace SmartStim.Signal_Generator
 			{
 				// Returns a copy, so callers cannot change the pattern being played.
 				double [] Copy = new double[ m_SoundPattern.Length ];
-				for(int i_Channel=0;i_Channel<m_SoundPattern.Length; i_Channel++)
-				{ Copy[i_Channel] = m_SoundPattern[i_Channel]; }
+				for(int i_Index=0;i_Index<m_SoundPattern.Length; i_Index++)
+				{ Copy[i_Index] = m_SoundPattern[i_Index]; }
 				return Copy;
 			}
 		}
@@ -69,7 +69,7 @@ namespace SmartStim.Signal_Generator
 			set { m_Active = value; }
 		}
 
-		public void HandleChanges(int m_SamplesPerSecond, double m_ChangeTime)
+		public void HandleChanges(int SamplesPerSecond, double ChangeTime)
 		{
 			if (!Active) { return; }
 			else
@@ -82,7 +82,7 @@ namespace SmartStim.Signal_Generator
 					// The change rate is per second, so each sample adds one sample's share of it.
 					// When the target goes past 0 or m_MaxFrequency, the range the Frequency setter
 					// allows, it is clamped and the change stops.
-					double newF = m_Frequency.Fade_To_Value + (m_Frequency_Change / m_SamplesPerSecond);
+					double newF = m_Frequency.Fade_To_Value + (m_Frequency_Change / SamplesPerSecond);
 					if (newF > m_MaxFrequency)
 					{
 						newF = m_MaxFrequency;
@@ -100,7 +100,7 @@ namespace SmartStim.Signal_Generator
 				{
 					// The same per-sample stepping applies to depth. Depth may be negative, so
 					// clamping is at ±m_Max_Depth, and the change stops there.
-					double newD = m_Depth + (m_Depth_Change / m_SamplesPerSecond);
+					double newD = m_Depth + (m_Depth_Change / SamplesPerSecond);
 					
 					// Normalize First.
 					if (newD > m_Max_Depth)
@@ -240,16 +240,16 @@ namespace SmartStim.Signal_Generator
 
 		public void SetAsSine()
 		{
-			for(int i_Channel=0;i_Channel<m_SoundPattern.Length;i_Channel++)
-				m_SoundPattern[i_Channel] = Math.Sin( (2 * Math.PI) * (i_Channel/(double)(m_SoundPattern.Length)));
+			for(int i_Index=0;i_Index<m_SoundPattern.Length;i_Index++)
+				m_SoundPattern[i_Index] = Math.Sin( (2 * Math.PI) * (i_Index/(double)(m_SoundPattern.Length)));
 		}
 
 		public void SetAsSquare()
 		{
 			// Create Data.
-			for(int i_Channel=2;i_Channel<m_SoundPattern.Length-2; i_Channel++)
-				if (i_Channel < (m_SoundPattern.Length/2)) m_SoundPattern[i_Channel] = 1; 
-				else m_SoundPattern[i_Channel] = -1;
+			for(int i_Index=2;i_Index<m_SoundPattern.Length-2; i_Index++)
+				if (i_Index < (m_SoundPattern.Length/2)) m_SoundPattern[i_Index] = 1; 
+				else m_SoundPattern[i_Index] = -1;
 
 			// Smooth it out a bit.
 			m_SoundPattern[0] = 0; 
@@ -267,24 +267,24 @@ namespace SmartStim.Signal_Generator
 		public void SetAsSineSquare(double Sine_Part)
 		{
 			double Scale = Math.Sin(Sine_Part * Math.PI / 2);
-			for(int i_Channel=0;i_Channel<m_SoundPattern.Length;i_Channel++)
+			for(int i_Index=0;i_Index<m_SoundPattern.Length;i_Index++)
 			{
-				double Value = Math.Sin( (2 * Math.PI) * (i_Channel/(double)(m_SoundPattern.Length))) / Scale;
+				double Value = Math.Sin( (2 * Math.PI) * (i_Index/(double)(m_SoundPattern.Length))) / Scale;
 				if (Value > 1) Value = 1;
 				if (Value < -1) Value = -1;
-				m_SoundPattern[i_Channel] = Value;
+				m_SoundPattern[i_Index] = Value;
 			}
 		}
 
 		public void SetAsBiPolar()
 		{
-			for(int i_Channel=0; i_Channel< m_SoundPattern.Length; i_Channel++)
+			for(int i_Index=0; i_Index< m_SoundPattern.Length; i_Index++)
 			{
-				m_SoundPattern[i_Channel] = 0.0;
-				if (i_Channel >= ((m_SoundPattern.Length/6d)) 
-					&& i_Channel <= (m_SoundPattern.Length*(1/3d))) m_SoundPattern[i_Channel] = 1;
-				if (i_Channel >= (m_SoundPattern.Length*(2/3d))
-					&& i_Channel <= (m_SoundPattern.Length*(5/6d))) m_SoundPattern[i_Channel] = -1;
+				m_SoundPattern[i_Index] = 0.0;
+				if (i_Index >= ((m_SoundPattern.Length/6d)) 
+					&& i_Index <= (m_SoundPattern.Length*(1/3d))) m_SoundPattern[i_Index] = 1;
+				if (i_Index >= (m_SoundPattern.Length*(2/3d))
+					&& i_Index <= (m_SoundPattern.Length*(5/6d))) m_SoundPattern[i_Index] = -1;
 			}
 
 			// Half values at the rounded edges of each pulse soften the steps.
@@ -296,11 +296,11 @@ namespace SmartStim.Signal_Generator
 
 		public void SetAsUniPolar()
 		{
-			for(int i_Channel=0; i_Channel< m_SoundPattern.Length; i_Channel++)
+			for(int i_Index=0; i_Index< m_SoundPattern.Length; i_Index++)
 			{
-				m_SoundPattern[i_Channel] = 0.0;
-				if (i_Channel >= ((m_SoundPattern.Length/6d)) 
-					&& i_Channel <= (m_SoundPattern.Length*(1/3d))) m_SoundPattern[i_Channel] = 1;
+				m_SoundPattern[i_Index] = 0.0;
+				if (i_Index >= ((m_SoundPattern.Length/6d)) 
+					&& i_Index <= (m_SoundPattern.Length*(1/3d))) m_SoundPattern[i_Index] = 1;
 			}
 
 			m_SoundPattern[(int)Math.Round( (m_SoundPattern.Length*(1/6d)) ) ] = 0.5; 
