@@ -133,7 +133,7 @@ namespace SmartStim.Client.Modules.UserToUserConnections {
 			NetworkPacket ERRMsg;
             try {
 				MType = (SmartStimShared.ModuleType)e.Message.ReceiveData.Read(typeof(SmartStimShared.ModuleType));
-				switch((SmartStimShared.ModuleType)MType) {
+				switch(MType) {
 					case (SmartStimShared.ModuleType.User_To_User_Connection_Module):
 						ProccessUserToUserMessage(e.Message);
 						break;
